@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Floats above the next target in list and bounces up and down.
+/// </summary>
+public class Arrow : MonoBehaviour
+{
+
+    public float Speed = 1;
+    public float Distance = 10;
+    private float Travel;
+
+    public GameObject[] list;
+
+    private int count;
+    private int lengthA;
+    private Vector3 temp;
+
+	void Start ()
+	{
+        // The last entry is never checked for null, so the arrow moves on to it once all the
+        // earlier targets are gone.
+        lengthA = list.Length-1;
+        count = 0;
+
+        // The base height is 2 units above the arrow's starting local height.
+        Travel = gameObject.transform.localPosition.y+2;
+	}
+	
+	void Update ()
+	{
+        CheckArrow();
+        temp = list[count].transform.position;
+
+        // PingPong moves between 0 and Distance. At Speed 1 and Distance 10, one full cycle takes
+        // 20 s.
+        transform.position = new Vector3(temp.x, Mathf.PingPong(Time.time * Speed, Distance)+Travel, temp.z);
+	}
+
+    /// <summary>
+    /// count becomes the number of destroyed targets among the checked entries. This only points at
+    /// the next live target if targets are destroyed in list order.
+    /// </summary>
+    void CheckArrow()
+    {
+        count = 0;
+        for (int i = 0; i < lengthA; i++)
+        {
+            if (list[i] == null)
+            {
+                count++;
+            }
+        }
+    }
+
+}

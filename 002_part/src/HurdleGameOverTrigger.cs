@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class HurdleGameOverTrigger : MonoBehaviour
+{
+    public Transform ResetPosition;
+    private GameObject Main;
+    private Starting Starting;
+    private GameObject MainA;
+    private EldazaGUI m_Car;
+    
+    void Start()
+    {
+        Main = GameObject.Find("StartTimer");
+        Starting = Main.GetComponent<Starting>();
+        MainA = GameObject.Find("Main");
+        m_Car = MainA.GetComponent<EldazaGUI>();
+    }
+    
+    /// <summary>
+    /// Any collider entering costs a life; ResetPosition must be set or the car is handed a null
+    /// position.
+    /// </summary>
+    void OnTriggerEnter(Collider collision)
+    {
+        Starting.LifeLost ();
+		
+        m_Car.CarPosition = ResetPosition;
+        m_Car.PositionMe ();
+    }
+    
+
+}
