@@ -695,7 +695,7 @@ public class VStoreLevel : MonoBehaviour
     {
         PlayGameServices.init("YOUR_CLIENT_ID.apps.googleusercontent.com", true, true, true);
 
-        PlayGameServices.setAchievementToastSettings(GPGToastPlacement.BOTTOM_CENTER, 50);
+        PlayGameServices.setAchievementToastSettings(GPGToastPlacement.BottomCenter, 50);
 
         totalTime = 0;
 

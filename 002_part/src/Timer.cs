@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// Race clock on "Timer". While working it adds the frame time to the race time and writes it to
+/// the EldazaGUI on "Main". Past TimeLimit it ends the race with the time-out state 14.
+/// </summary>
+public class Timer : MonoBehaviour
+{
+	GameObject Main;
+	EldazaGUI m_Car;
+	public bool working;
+	public float TimeLimit = 300;
+	float RaceTime;
+
+	void Start ()
+	{
+		Main = GameObject.Find("Main");
+		m_Car = Main.GetComponent<EldazaGUI> ();
+
+		// The clock waits for Starting to set working at the end of the countdown.
+		working = false;
+		RaceTime = 0;
+	}
+
+	void Update ()
+	{
+		if(working)
+		{
+			RaceTime += Time.deltaTime;
+			m_Car.YourTime = RaceTime;
+			m_Car.YourTimeString = "Time :  " + RaceTime.ToString();
+
+			if(RaceTime > TimeLimit)
+			{
+				m_Car.GameComplete = 14;
+			}
+		}
+	}
+
+	public void PausedForGood()
+	{
+		working = false;
+	}
+
+	public void NotPaused()
+	{
+		working = true;
+	}
+}

@@ -1,0 +1,41 @@
+// The scene table: for each scene the scripts load, the objects, names, tags and inspector values
+// that a Unity scene file would hold. The art is blank placeholders named after the field they fill.
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using UnityEngine;
+
+namespace Player
+{
+	public static class Scenes
+	{
+		static Dictionary<string, Action> table = new Dictionary<string, Action>
+		{
+			{ "FirstScene", FirstScene },
+		};
+
+		/// <summary>Builds the scene of that name; false when there is none.</summary>
+		public static bool Build(string name)
+		{
+			if (!table.ContainsKey(name)) return false;
+			table[name]();
+			return true;
+		}
+
+		static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
+
+		static Texture2D Texture(string name) { Texture2D t = new Texture2D(); t.name = name; return t; }
+
+		static AudioClip Clip(string name, float length) { AudioClip c = new AudioClip(); c.name = name; c.length = length; return c; }
+
+		static GUISkin Skin(string name) { GUISkin s = new GUISkin(); s.name = name; return s; }
+
+		static void FirstScene()
+		{
+			FirstScene2BLoaded first = Add<FirstScene2BLoaded>(new GameObject("Main"));
+			// Placeholder best times for levels 1 to 50; index 0 is never read.
+			first.BestTimeOfGame = new float[51];
+			for (int i = 0; i < 51; i++) first.BestTimeOfGame[i] = 200;
+		}
+	}
+}
