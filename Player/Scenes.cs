@@ -12,6 +12,9 @@ namespace Player
 		static Dictionary<string, Action> table = new Dictionary<string, Action>
 		{
 			{ "FirstScene", FirstScene },
+			{ "Menu", Menu },
+			{ "MenuReal", Menu },
+			{ "SelectControls", SelectControls },
 		};
 
 		/// <summary>Builds the scene of that name; false when there is none.</summary>
@@ -36,6 +39,59 @@ namespace Player
 			// Placeholder best times for levels 1 to 50; index 0 is never read.
 			first.BestTimeOfGame = new float[51];
 			for (int i = 0; i < 51; i++) first.BestTimeOfGame[i] = 200;
+		}
+
+		static void Menu()
+		{
+			EldazaMainSelectorScene main = Add<EldazaMainSelectorScene>(new GameObject("Main"));
+			main.GuiskNormal = Skin("GuiskNormal");
+			main.GuiskRetina = Skin("GuiskRetina");
+			main.D = Clip("D", 0.2f);
+			main.AccelButton = AccelButton();
+			main.ButtonBased = ButtonBased();
+			// Its Awake makes the music, so the menu's Start finds it by its tag.
+			Add<BackgourndImage>(new GameObject("Background")).MenuMusicPrefab = MenuMusicPrefab();
+			Add<AllAdsEldaza>(new GameObject("Ads"));
+		}
+
+		static GameObject MenuMusicPrefab()
+		{
+			GameObject music = new GameObject("MenuMusic", false);
+			music.tag = "MenuMusic";
+			Add<MenuMusicDestroyer>(music).D = Clip("MenuMusic", 60);
+			return music;
+		}
+
+		static GameObject AccelButton()
+		{
+			GameObject preview = new GameObject("AccelButton");
+			Add<GUITexture>(preview);
+			MainMenuAccelButton button = Add<MainMenuAccelButton>(preview);
+			button.MainMenuTexture = Texture("MainMenuTexture");
+			button.MainMenuTextureDown = Texture("MainMenuTextureDown");
+			button.D = Clip("D", 0.2f);
+			return preview;
+		}
+
+		static GameObject ButtonBased()
+		{
+			GameObject preview = new GameObject("ButtonBased");
+			Add<GUITexture>(preview);
+			MainMenuButtonBased button = Add<MainMenuButtonBased>(preview);
+			button.MainMenuTexture = Texture("MainMenuTexture");
+			button.MainMenuTextureDown = Texture("MainMenuTextureDown");
+			button.D = Clip("D", 0.2f);
+			return preview;
+		}
+
+		static void SelectControls()
+		{
+			SelectControls main = Add<SelectControls>(new GameObject("Main"));
+			main.GuiskNormal = Skin("GuiskNormal");
+			main.GuiskRetina = Skin("GuiskRetina");
+			main.D = Clip("D", 0.2f);
+			main.AccelButton = AccelButton();
+			main.ButtonBased = ButtonBased();
 		}
 	}
 }
