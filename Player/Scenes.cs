@@ -15,6 +15,9 @@ namespace Player
 			{ "Menu", Menu },
 			{ "MenuReal", Menu },
 			{ "SelectControls", SelectControls },
+			{ "StoreLevelReal", StoreLevelReal },
+			{ "StoreLevel", StoreLevel },
+			{ "StoreCarsLevel", StoreCarsLevel },
 		};
 
 		/// <summary>Builds the scene of that name; false when there is none.</summary>
@@ -92,6 +95,43 @@ namespace Player
 			main.D = Clip("D", 0.2f);
 			main.AccelButton = AccelButton();
 			main.ButtonBased = ButtonBased();
+		}
+	
+		static void StoreLevelReal()
+		{
+			GameObject main = new GameObject("Main");
+			VStoreLevel store = Add<VStoreLevel>(main);
+			store.NormalSkin = Skin("NormalSkin");
+			store.RetinaSkin = Skin("RetinaSkin");
+			store.D = Clip("D", 0.2f);
+			Add<Billing>(main);
+			Add<AllAdsEldaza>(new GameObject("Ads"));
+		}
+
+		static void StoreLevel()
+		{
+			StoreLevel store = Add<StoreLevel>(new GameObject("Main"));
+			store.GuiskNormal = Skin("GuiskNormal");
+			store.GuiskRetina = Skin("GuiskRetina");
+			store.D = Clip("D", 0.2f);
+		}
+
+		static void StoreCarsLevel()
+		{
+			GameObject main = new GameObject("Main");
+			CarStore store = Add<CarStore>(main);
+			store.NormalSkin = Skin("NormalSkin");
+			store.RetinaSkin = Skin("RetinaSkin");
+			store.D = Clip("D", 0.2f);
+			store.MenuMusicPrefab = MenuMusicPrefab();
+			// One camera angle for each car, side by side.
+			store.GoodAngles = new Transform[7];
+			for (int i = 0; i < 7; i++)
+			{
+				store.GoodAngles[i] = new GameObject("GoodAngle" + i).transform;
+				store.GoodAngles[i].position = new Vector3(i * 10, 2, -6);
+			}
+			Add<Billing>(main);
 		}
 	}
 }

@@ -86,7 +86,7 @@ public class MenuTests
 	public void MenuMusicIsMadeOnceLoopsAtTheSavedVolumeAndAnswersStopAndPlay()
 	{
 		Play.At("Menu");
-		Play.Do("load MenuReal", "frame 2", "load Menu", "frame 2");
+		Play.Do("load StoreLevelReal", "frame 2", "load MenuReal", "frame 2");
 		Assert.Single(PlayerLoop.Objects, o => o.tag == "MenuMusic");
 		AudioSource music = GameObject.FindGameObjectWithTag("MenuMusic").GetComponent<MenuMusicDestroyer>().DAudio;
 		Assert.True(music.isPlaying && music.loop);

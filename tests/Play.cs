@@ -23,11 +23,15 @@ static class Play
 		Program.Start(prefsFile ?? NewPrefs());
 	}
 
-	/// <summary>A first launch, then straight to the given scene.</summary>
-	public static void At(string scene)
+	/// <summary>A first launch, then straight to the given scene, with these saved values first.</summary>
+	public static void At(string scene, params (string key, float value)[] saved)
 	{
 		Launch();
-		Do("frame", "load " + scene, "frame");
+		Do("frame");
+		foreach (var (key, value) in saved)
+			if (key.EndsWith("YT") || key.EndsWith("ST")) PlayerPrefs.SetFloat(key, value);
+			else PlayerPrefs.SetInt(key, (int)value);
+		Do("load " + scene, "frame", "frame");
 	}
 
 	public static string Do(params string[] commands)

@@ -484,6 +484,13 @@ using UnityEngine;
    }
    }
    
+   /// <summary>
+   /// This sets the flag that makes the next OnGUI show the store-connection error window.
+   /// </summary>
+   public virtual void iTunesFailed(){
+   iTunes = true;
+   }
+   
    
    /// <summary>
    /// Popup boxes and buttons are laid out as screen fractions. The box spans 90% of the width, and
