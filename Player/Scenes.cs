@@ -18,6 +18,10 @@ namespace Player
 			{ "StoreLevelReal", StoreLevelReal },
 			{ "StoreLevel", StoreLevel },
 			{ "StoreCarsLevel", StoreCarsLevel },
+			{ "GameCenter", GameCenter },
+			{ "StoreCars", StoreCars },
+			{ "Loading", Loading },
+			{ "LoadingReal", LoadingReal },
 		};
 
 		/// <summary>Builds the scene of that name; false when there is none.</summary>
@@ -35,6 +39,8 @@ namespace Player
 		static AudioClip Clip(string name, float length) { AudioClip c = new AudioClip(); c.name = name; c.length = length; return c; }
 
 		static GUISkin Skin(string name) { GUISkin s = new GUISkin(); s.name = name; return s; }
+
+		static Font Font(string name) { Font f = new Font(); f.name = name; return f; }
 
 		static void FirstScene()
 		{
@@ -132,6 +138,65 @@ namespace Player
 				store.GoodAngles[i].position = new Vector3(i * 10, 2, -6);
 			}
 			Add<Billing>(main);
+		}
+	
+		static void GameCenter()
+		{
+			GameCenter main = Add<GameCenter>(new GameObject("Main"));
+			main.GuiskNormal = Skin("GuiskNormal");
+			main.GuiskRetina = Skin("GuiskRetina");
+			main.D = Clip("D", 0.2f);
+			main.A = Clip("A", 60);
+			GameObject background = new GameObject("Background");
+			Add<GUITexture>(background).texture = Texture("Background");
+			Add<GameCenterBG>(background);
+			GameObject title = new GameObject("Title");
+			Add<GUIText>(title);
+			Add<GameOn>(title).fontRetina = Font("fontRetina");
+
+			Leaderboard leaderboard = Add<Leaderboard>(new GameObject("Leaderboard"));
+			leaderboard.MainMenuTexture = Texture("MainMenuTexture");
+			leaderboard.MainMenuTextureDown = Texture("MainMenuTextureDown");
+			leaderboard.D = Clip("D", 0.2f);
+			MainMenuAchievements achievements = Add<MainMenuAchievements>(new GameObject("MainMenuAchievements"));
+			achievements.MainMenuTexture = Texture("MainMenuTexture");
+			achievements.MainMenuTextureDown = Texture("MainMenuTextureDown");
+			achievements.D = Clip("D", 0.2f);
+			achievements.A = Clip("A", 60);
+			BackButton back = Add<BackButton>(new GameObject("BackButton"));
+			back.MainMenuTexture = Texture("MainMenuTexture");
+			back.MainMenuTextureDown = Texture("MainMenuTextureDown");
+			back.D = Clip("D", 0.2f);
+			CloseButton close = Add<CloseButton>(new GameObject("CloseButton"));
+			close.MainMenuTexture = Texture("MainMenuTexture");
+			close.MainMenuTextureDown = Texture("MainMenuTextureDown");
+			close.D = Clip("D", 0.2f);
+		}
+
+		static void LoadingLabel()
+		{
+			GameObject label = new GameObject("Label");
+			Add<GUIText>(label);
+			Add<TextRescale>(label).fontRetina = Font("fontRetina");
+		}
+
+		static void StoreCars()
+		{
+			LoadingLabel();
+			Add<ShakerPerfect>(new GameObject("Icon"));
+			Add<LoadingCarStore>(new GameObject("Loader"));
+		}
+
+		static void Loading()
+		{
+			LoadingReal();
+			Add<AllAdsEldaza>(new GameObject("Ads"));
+		}
+
+		static void LoadingReal()
+		{
+			LoadingLabel();
+			Add<Shaker>(new GameObject("Icon"));
 		}
 	}
 }

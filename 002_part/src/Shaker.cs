@@ -82,7 +82,7 @@ public class Shaker : MonoBehaviour
             Application.LoadLevel ("LoadingReal");
         }
         
-		StartCoroutine("Shake");
+		StartCoroutine("ShakeA");
 	}
 	
 }
