@@ -29,7 +29,7 @@ static class Play
 		Launch();
 		Do("frame");
 		foreach (var (key, value) in saved)
-			if (key.EndsWith("YT") || key.EndsWith("ST")) PlayerPrefs.SetFloat(key, value);
+			if (key.EndsWith("YT") || key.EndsWith("ST") || value != (int)value) PlayerPrefs.SetFloat(key, value);
 			else PlayerPrefs.SetInt(key, (int)value);
 		Do("load " + scene, "frame", "frame");
 	}

@@ -84,8 +84,8 @@ namespace UnityEngine
 			Report("Play");
 		}
 
-		public void Stop() { playing = false; Report("Stop"); }
-		public void Pause() { playing = false; Report("Pause"); }
+		public void Stop() { if (isPlaying) Report("Stop"); playing = false; }
+		public void Pause() { if (isPlaying) Report("Pause"); playing = false; }
 
 		void Report(string what)
 		{
