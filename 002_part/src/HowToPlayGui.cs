@@ -442,6 +442,7 @@ public class HowToPlayGui : MonoBehaviour {
         {
 		StartCoroutine("WAitMeCH", 3.5f);  
 		ScreenShot = false;
+		YourTime = YourTime + 20.0f;
 		} 
             working = false;
             DisableCar(Cars[0]);
@@ -466,7 +467,6 @@ public class HowToPlayGui : MonoBehaviour {
             {
                 BestTime = 200.0f;
             }
-            YourTime = YourTime + 20.0f;
             YourTimeString = "Time :  " + YourTime.ToString();
             PlayerPrefs.SetFloat(TVS, YourTime);
             
