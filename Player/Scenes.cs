@@ -71,8 +71,8 @@ namespace Player
 			main.GuiskNormal = Skin("GuiskNormal");
 			main.GuiskRetina = Skin("GuiskRetina");
 			main.D = Clip("D", 0.2f);
-			main.AccelButton = AccelButton();
-			main.ButtonBased = ButtonBased();
+			main.AccelButton = TouchButton("AccelButton", typeof(MainMenuAccelButton)).gameObject;
+			main.ButtonBased = TouchButton("ButtonBased", typeof(MainMenuButtonBased)).gameObject;
 			// Its Awake makes the music, so the menu's Start finds it by its tag.
 			Add<BackgourndImage>(new GameObject("Background")).MenuMusicPrefab = MenuMusicPrefab();
 			Add<AllAdsEldaza>(new GameObject("Ads"));
@@ -86,26 +86,15 @@ namespace Player
 			return music;
 		}
 
-		static GameObject AccelButton()
+		/// <summary>A touch button: its script with its images and click sound, on a GUITexture.</summary>
+		static Component TouchButton(string name, Type script)
 		{
-			GameObject preview = new GameObject("AccelButton");
-			Add<GUITexture>(preview);
-			MainMenuAccelButton button = Add<MainMenuAccelButton>(preview);
-			button.MainMenuTexture = Texture("MainMenuTexture");
-			button.MainMenuTextureDown = Texture("MainMenuTextureDown");
-			button.D = Clip("D", 0.2f);
-			return preview;
-		}
-
-		static GameObject ButtonBased()
-		{
-			GameObject preview = new GameObject("ButtonBased");
-			Add<GUITexture>(preview);
-			MainMenuButtonBased button = Add<MainMenuButtonBased>(preview);
-			button.MainMenuTexture = Texture("MainMenuTexture");
-			button.MainMenuTextureDown = Texture("MainMenuTextureDown");
-			button.D = Clip("D", 0.2f);
-			return preview;
+			GameObject button = new GameObject(name);
+			Component touched = button.AddComponent(script);
+			if (!button.GetComponent<GUITexture>()) Add<GUITexture>(button);
+			Buttons(touched, "MainMenuTexture");
+			Set(touched, "D", Clip("D", 0.2f));
+			return touched;
 		}
 
 		static void SelectControls()
@@ -114,10 +103,10 @@ namespace Player
 			main.GuiskNormal = Skin("GuiskNormal");
 			main.GuiskRetina = Skin("GuiskRetina");
 			main.D = Clip("D", 0.2f);
-			main.AccelButton = AccelButton();
-			main.ButtonBased = ButtonBased();
+			main.AccelButton = TouchButton("AccelButton", typeof(MainMenuAccelButton)).gameObject;
+			main.ButtonBased = TouchButton("ButtonBased", typeof(MainMenuButtonBased)).gameObject;
 		}
-	
+
 		static void StoreLevelReal()
 		{
 			GameObject main = new GameObject("Main");
@@ -154,7 +143,7 @@ namespace Player
 			}
 			Add<Billing>(main);
 		}
-	
+
 		static void GameCenter()
 		{
 			GameCenter main = Add<GameCenter>(new GameObject("Main"));
@@ -169,23 +158,10 @@ namespace Player
 			Add<GUIText>(title);
 			Add<GameOn>(title).fontRetina = Font("fontRetina");
 
-			Leaderboard leaderboard = Add<Leaderboard>(new GameObject("Leaderboard"));
-			leaderboard.MainMenuTexture = Texture("MainMenuTexture");
-			leaderboard.MainMenuTextureDown = Texture("MainMenuTextureDown");
-			leaderboard.D = Clip("D", 0.2f);
-			MainMenuAchievements achievements = Add<MainMenuAchievements>(new GameObject("MainMenuAchievements"));
-			achievements.MainMenuTexture = Texture("MainMenuTexture");
-			achievements.MainMenuTextureDown = Texture("MainMenuTextureDown");
-			achievements.D = Clip("D", 0.2f);
-			achievements.A = Clip("A", 60);
-			BackButton back = Add<BackButton>(new GameObject("BackButton"));
-			back.MainMenuTexture = Texture("MainMenuTexture");
-			back.MainMenuTextureDown = Texture("MainMenuTextureDown");
-			back.D = Clip("D", 0.2f);
-			CloseButton close = Add<CloseButton>(new GameObject("CloseButton"));
-			close.MainMenuTexture = Texture("MainMenuTexture");
-			close.MainMenuTextureDown = Texture("MainMenuTextureDown");
-			close.D = Clip("D", 0.2f);
+			TouchButton("Leaderboard", typeof(Leaderboard));
+			Set(TouchButton("MainMenuAchievements", typeof(MainMenuAchievements)), "A", Clip("A", 60));
+			TouchButton("BackButton", typeof(BackButton));
+			TouchButton("CloseButton", typeof(CloseButton));
 		}
 
 		static void LoadingLabel()
@@ -213,7 +189,7 @@ namespace Player
 			LoadingLabel();
 			Add<Shaker>(new GameObject("Icon"));
 		}
-	
+
 		/// <summary>The nine cars, each tagged Player; CarSelected keeps only the saved one.</summary>
 		static GameObject[] Cars()
 		{
@@ -249,64 +225,57 @@ namespace Player
 			return image;
 		}
 
-		/// <summary>What a race level and the how-to-play level share: controls, rain and scenery.</summary>
-		static void Track()
+		/// <summary>Sets an inspector field by its name, as a scene file does.</summary>
+		static void Set(Component script, string field, object value)
 		{
-			Brakes brakes = Add<Brakes>(Control("BrakeMe", "BrakeMe", null).gameObject);
-			brakes.MainMenuTexture = Texture("BrakeTexture");
-			brakes.MainMenuTextureDown = Texture("BrakeTextureDown");
-			RightTurnA right = Add<RightTurnA>(Control("RightTurn", "RightTurn", null).gameObject);
-			right.MainMenuTexture = Texture("RightTurnTexture");
-			right.MainMenuTextureDown = Texture("RightTurnTextureDown");
-			LeftTurnA left = Add<LeftTurnA>(Control("LeftTurn", "LeftTurn", null).gameObject);
-			left.MainMenuTexture = Texture("LeftTurnTexture");
-			left.MainMenuTextureDown = Texture("LeftTurnTextureDown");
+			script.GetType().GetField(field).SetValue(script, value);
+		}
+
+		static void Buttons(Component script, string texture)
+		{
+			Set(script, "MainMenuTexture", Texture(texture));
+			Set(script, "MainMenuTextureDown", Texture(texture + "Down"));
+		}
+
+		/// <summary>What a race level and the how-to-play level share, with the scripts that drive each.</summary>
+		static void Level(Type gui, Type accelerator, string cameraButton, Type camera, Type audio)
+		{
+			Component main = new GameObject("Main").AddComponent(gui);
+			Set(main, "SelectedCars", Cars());
+			Set(main, "Cars", new CarControl[1]);
+			Set(main, "CarPosition", Place("CarPosition", 0, 0, 0));
+			Set(main, "MainCamera", MainCamera());
+			Set(main, "guiSkinNormal", Skin("guiSkinNormal"));
+			Set(main, "guiSkinRetina", Skin("guiSkinRetina"));
+			Set(main, "DA", Clip("DA", 0.2f));
+			Set(main, "SkyMaterial", Material("SkyMaterial"));
+
+			Buttons(Control("Accelerator", "Untagged", Texture("AcceleratorTexture")).gameObject.AddComponent(accelerator), "AcceleratorTexture");
+			Component cameraScript = Control(cameraButton, "Untagged", Texture("CameraTexture")).gameObject.AddComponent(camera);
+			Buttons(cameraScript, "CameraTexture");
+			Set(cameraScript, "D", Clip("D", 0.2f));
+			Buttons(Add<Brakes>(Control("BrakeMe", "BrakeMe", null).gameObject), "BrakeTexture");
+			Buttons(Add<RightTurnA>(Control("RightTurn", "RightTurn", null).gameObject), "RightTurnTexture");
+			Buttons(Add<LeftTurnA>(Control("LeftTurn", "LeftTurn", null).gameObject), "LeftTurnTexture");
+
+			Component music = new GameObject("AudioHandlerV").AddComponent(audio);
+			Set(music, "D", Clip("Intro", 4));
+			for (int i = 1; i <= 5; i++) Set(music, "Song" + i, Clip("Song" + i, 120));
 
 			GameObject rain = new GameObject("LightRain");
 			Add<Renderer>(rain);
 			Add<RainSound>(rain).D = Clip("Rain", 10);
 			Add<RainController>(rain);
 
-			HUrdleBoxRidder box = Add<HUrdleBoxRidder>(Place("SwingingBox", 20, 1, 150).gameObject);
-			box.Direction = 1;
-			Rotator climate = Add<Rotator>(new GameObject("Climate"));
-			climate.Daylight = new GameObject("Daylight");
+			Add<HUrdleBoxRidder>(Place("SwingingBox", 20, 1, 150).gameObject).Direction = 1;
+			Add<Rotator>(new GameObject("Climate")).Daylight = new GameObject("Daylight");
 			Add<rotater>(new GameObject("Spinner"));
 			Add<Notification>(new GameObject("Notice"));
 		}
 
-		static void Songs(AudioClip[] songs)
-		{
-			for (int i = 0; i < 5; i++) songs[i] = Clip("Song" + (i + 1), 120);
-		}
-
 		static void RaceLevel()
 		{
-			EldazaGUI main = Add<EldazaGUI>(new GameObject("Main"));
-			main.SelectedCars = Cars();
-			main.Cars = new CarControl[1];
-			main.CarPosition = Place("CarPosition", 0, 0, 0);
-			main.MainCamera = MainCamera();
-			main.guiSkinNormal = Skin("guiSkinNormal");
-			main.guiSkinRetina = Skin("guiSkinRetina");
-			main.DA = Clip("DA", 0.2f);
-			main.SkyMaterial = Material("SkyMaterial");
-
-			Accelerator accelerator = Add<Accelerator>(Control("Accelerator", "Untagged", Texture("AcceleratorTexture")).gameObject);
-			accelerator.MainMenuTexture = Texture("AcceleratorTexture");
-			accelerator.MainMenuTextureDown = Texture("AcceleratorTextureDown");
-			CameraPos cameraButton = Add<CameraPos>(Control("CameraPos", "Untagged", Texture("CameraTexture")).gameObject);
-			cameraButton.MainMenuTexture = Texture("CameraTexture");
-			cameraButton.MainMenuTextureDown = Texture("CameraTextureDown");
-			cameraButton.D = Clip("D", 0.2f);
-			Track();
-
-			AudioHandlerV audio = Add<AudioHandlerV>(new GameObject("AudioHandlerV"));
-			audio.D = Clip("Intro", 4);
-			AudioClip[] songs = new AudioClip[5];
-			Songs(songs);
-			audio.Song1 = songs[0]; audio.Song2 = songs[1]; audio.Song3 = songs[2]; audio.Song4 = songs[3]; audio.Song5 = songs[4];
-
+			Level(typeof(EldazaGUI), typeof(Accelerator), "CameraPos", typeof(CameraPos), typeof(AudioHandlerV));
 			Add<Timer>(new GameObject("Timer")).TimeLimit = 300;
 			Add<Starting>(new GameObject("StartTimer")).Lives = 3;
 
@@ -328,32 +297,9 @@ namespace Player
 
 		static void HowToPlayLevel()
 		{
-			HowToPlayGui main = Add<HowToPlayGui>(new GameObject("Main"));
-			main.SelectedCars = Cars();
-			main.Cars = new CarControl[1];
-			main.CarPosition = Place("CarPosition", 0, 0, 0);
-			main.MainCamera = MainCamera();
-			main.guiSkinNormal = Skin("guiSkinNormal");
-			main.guiSkinRetina = Skin("guiSkinRetina");
-			main.DA = Clip("DA", 0.2f);
-			main.SkyMaterial = Material("SkyMaterial");
-
-			AcceleratorH accelerator = Add<AcceleratorH>(Control("Accelerator", "Untagged", Texture("AcceleratorTexture")).gameObject);
-			accelerator.MainMenuTexture = Texture("AcceleratorTexture");
-			accelerator.MainMenuTextureDown = Texture("AcceleratorTextureDown");
-			CameraH cameraButton = Add<CameraH>(Control("CameraH", "Untagged", Texture("CameraTexture")).gameObject);
-			cameraButton.MainMenuTexture = Texture("CameraTexture");
-			cameraButton.MainMenuTextureDown = Texture("CameraTextureDown");
-			cameraButton.D = Clip("D", 0.2f);
-			Track();
-
-			HowToPlayAudio audio = Add<HowToPlayAudio>(new GameObject("AudioHandlerV"));
-			audio.D = Clip("Intro", 4);
-			AudioClip[] songs = new AudioClip[5];
-			Songs(songs);
-			audio.Song1 = songs[0]; audio.Song2 = songs[1]; audio.Song3 = songs[2]; audio.Song4 = songs[3]; audio.Song5 = songs[4];
-
+			Level(typeof(HowToPlayGui), typeof(AcceleratorH), "CameraH", typeof(CameraH), typeof(HowToPlayAudio));
 			Add<HowToPlayTimer>(new GameObject("HowToPlayTimer"));
+
 			GameObject[] targets = new GameObject[7];
 			for (int i = 0; i < 6; i++)
 			{
