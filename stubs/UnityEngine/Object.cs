@@ -144,7 +144,6 @@ namespace UnityEngine
 
 		public override string name { get { return gameObject.name; } set { } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -226,8 +225,5 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone;
-	}
+	public class AsyncOperation : YieldInstruction { }
 }
