@@ -67,12 +67,7 @@ namespace Player
 
 		static void Menu()
 		{
-			EldazaMainSelectorScene main = Add<EldazaMainSelectorScene>(new GameObject("Main"));
-			main.GuiskNormal = Skin("GuiskNormal");
-			main.GuiskRetina = Skin("GuiskRetina");
-			main.D = Clip("D", 0.2f);
-			main.AccelButton = TouchButton("AccelButton", typeof(MainMenuAccelButton)).gameObject;
-			main.ButtonBased = TouchButton("ButtonBased", typeof(MainMenuButtonBased)).gameObject;
+			ControlPicker(Add<EldazaMainSelectorScene>(new GameObject("Main")));
 			// Its Awake makes the music, so the menu's Start finds it by its tag.
 			Add<BackgourndImage>(new GameObject("Background")).MenuMusicPrefab = MenuMusicPrefab();
 			Add<AllAdsEldaza>(new GameObject("Ads"));
@@ -97,14 +92,19 @@ namespace Player
 			return touched;
 		}
 
+		/// <summary>A screen that picks the control system, with its two control previews.</summary>
+		static void ControlPicker(Component main)
+		{
+			Set(main, "GuiskNormal", Skin("GuiskNormal"));
+			Set(main, "GuiskRetina", Skin("GuiskRetina"));
+			Set(main, "D", Clip("D", 0.2f));
+			Set(main, "AccelButton", TouchButton("AccelButton", typeof(MainMenuAccelButton)).gameObject);
+			Set(main, "ButtonBased", TouchButton("ButtonBased", typeof(MainMenuButtonBased)).gameObject);
+		}
+
 		static void SelectControls()
 		{
-			SelectControls main = Add<SelectControls>(new GameObject("Main"));
-			main.GuiskNormal = Skin("GuiskNormal");
-			main.GuiskRetina = Skin("GuiskRetina");
-			main.D = Clip("D", 0.2f);
-			main.AccelButton = TouchButton("AccelButton", typeof(MainMenuAccelButton)).gameObject;
-			main.ButtonBased = TouchButton("ButtonBased", typeof(MainMenuButtonBased)).gameObject;
+			ControlPicker(Add<SelectControls>(new GameObject("Main")));
 		}
 
 		static void StoreLevelReal()

@@ -89,7 +89,6 @@ namespace UnityEngine
 				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			Component c = (Component)Activator.CreateInstance(componentType);
 			c.gameObject = this;
-			c.name = name;
 			components.Add(c);
 			return c;
 		}
