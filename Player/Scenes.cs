@@ -107,14 +107,21 @@ namespace Player
 			ControlPicker(Add<SelectControls>(new GameObject("Main")));
 		}
 
-		static void StoreLevelReal()
+		/// <summary>A store screen on "Main", with the billing stand-in that takes its purchases.</summary>
+		static Component StoreScreen(Type script)
 		{
 			GameObject main = new GameObject("Main");
-			VStoreLevel store = Add<VStoreLevel>(main);
-			store.NormalSkin = Skin("NormalSkin");
-			store.RetinaSkin = Skin("RetinaSkin");
-			store.D = Clip("D", 0.2f);
+			Component store = main.AddComponent(script);
+			Set(store, "NormalSkin", Skin("NormalSkin"));
+			Set(store, "RetinaSkin", Skin("RetinaSkin"));
+			Set(store, "D", Clip("D", 0.2f));
 			Add<Billing>(main);
+			return store;
+		}
+
+		static void StoreLevelReal()
+		{
+			StoreScreen(typeof(VStoreLevel));
 			Add<AllAdsEldaza>(new GameObject("Ads"));
 		}
 
@@ -128,11 +135,7 @@ namespace Player
 
 		static void StoreCarsLevel()
 		{
-			GameObject main = new GameObject("Main");
-			CarStore store = Add<CarStore>(main);
-			store.NormalSkin = Skin("NormalSkin");
-			store.RetinaSkin = Skin("RetinaSkin");
-			store.D = Clip("D", 0.2f);
+			CarStore store = (CarStore)StoreScreen(typeof(CarStore));
 			store.MenuMusicPrefab = MenuMusicPrefab();
 			// One camera angle for each car, side by side.
 			store.GoodAngles = new Transform[7];
@@ -141,7 +144,6 @@ namespace Player
 				store.GoodAngles[i] = new GameObject("GoodAngle" + i).transform;
 				store.GoodAngles[i].position = new Vector3(i * 10, 2, -6);
 			}
-			Add<Billing>(main);
 		}
 
 		static void GameCenter()
