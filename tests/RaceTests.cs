@@ -122,7 +122,9 @@ public class RaceTests
 	{
 		Play.At("Level3");
 		EldazaGUI race = Play.Script<EldazaGUI>("Main");
-		Play.Do("frame 89");
+		Play.Do("frame 30", "click II", "frame", "frame", "click Continue", "frame");
+		Assert.False(Play.Script<Timer>("Timer").working);
+		Play.Do("frame 58");
 		Assert.Equal(0, race.YourTime);
 		Play.Script<Timer>("Timer").TimeLimit = 2;
 		Play.Do("frame 31");

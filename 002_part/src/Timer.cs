@@ -11,6 +11,7 @@ public class Timer : MonoBehaviour
 	public bool working;
 	public float TimeLimit = 300;
 	float RaceTime;
+	bool wasWorking;
 
 	void Start ()
 	{
@@ -37,13 +38,17 @@ public class Timer : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Pause keeps whether the clock was running, so NotPaused gives back only what it took.
+	/// </summary>
 	public void PausedForGood()
 	{
+		wasWorking = working;
 		working = false;
 	}
 
 	public void NotPaused()
 	{
-		working = true;
+		working = wasWorking;
 	}
 }
