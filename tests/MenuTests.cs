@@ -14,6 +14,8 @@ public class MenuTests
 	{
 		Play.At("Menu");
 		Page("Options", "Audio");
+		Play.Do("slide 1 0.30", "frame");
+		Assert.Contains("30", Play.Shown());
 		Play.Do("slide 1 0.456", "frame");
 		Assert.Contains("46", Play.Shown());
 		Page("Back");

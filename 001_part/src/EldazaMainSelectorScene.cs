@@ -359,7 +359,7 @@ if (Page==3)
 
 
 				GUI.Label(new Rect(Screen.width*0.01f,Screen.height*0.35f,Screen.width*0.24f,Screen.height*0.1f),"Music");
-   				GUI.Label(new Rect(Screen.width*0.85f,Screen.height*0.35f,Screen.width*0.14f,Screen.height*0.1f),(MusicV*100).ToString());
+   				GUI.Label(new Rect(Screen.width*0.85f,Screen.height*0.35f,Screen.width*0.14f,Screen.height*0.1f),(MusicV*100).ToString("G7"));
 	
 
 				AudioV =Convert( GUI.HorizontalSlider (
@@ -368,7 +368,7 @@ if (Page==3)
 
 
 				GUI.Label(new Rect(Screen.width*0.01f,Screen.height*0.555f,Screen.width*0.24f,Screen.height*0.1f),"Sound");
-   				GUI.Label(new Rect(Screen.width*0.85f,Screen.height*0.555f,Screen.width*0.14f,Screen.height*0.1f),(AudioV*100).ToString());
+   				GUI.Label(new Rect(Screen.width*0.85f,Screen.height*0.555f,Screen.width*0.14f,Screen.height*0.1f),(AudioV*100).ToString("G7"));
 
 
 
@@ -428,7 +428,7 @@ if (Page==4)
 				hSliderValue, 0.1f, 2.0f,musicSliderStyle,onOffSliderThumbStyle));
 
 				GUI.Label(new Rect(Screen.width*0.01f,Screen.height*0.55f,Screen.width*0.25f,Screen.height*0.2f),"Steering\nSensitivity");
- 	 		GUI.Label(new Rect(Screen.width*0.85f,Screen.height*0.6f,Screen.width*0.14f,Screen.height*0.1f),(hSliderValue*50).ToString());
+ 	 		GUI.Label(new Rect(Screen.width*0.85f,Screen.height*0.6f,Screen.width*0.14f,Screen.height*0.1f),(hSliderValue*50).ToString("G7"));
 	
   
  
