@@ -33,17 +33,21 @@ public class StoreTests
 	public void LevelSelectBackLoadsTheMenuAndAFlickGlidesToAStopWithinASecond()
 	{
 		Play.At("StoreLevelReal");
-		Play.Do("touch 100 300 began", "frame", "touch 100 250 moved 0 -50", "frame", "touch 100 250 ended 0 -50", "frame");
+		Play.Do("touch 100 300 began", "frame", "touch 100 350 moved 0 50", "frame", "touch 100 350 ended 0 50", "frame");
 		VStoreLevel store = Play.Script<VStoreLevel>("Main");
 		Vector2 released = (Vector2)Play.Field(store, "scrollPosition");
-		Assert.Equal(-50, released.y);
+		Assert.Equal(50, released.y);
 		Play.Do("frame 15");
 		Vector2 gliding = (Vector2)Play.Field(store, "scrollPosition");
-		Assert.True(gliding.y < -300);
+		Assert.True(gliding.y > 300);
 		Play.Do("frame 16");
 		Vector2 stopped = (Vector2)Play.Field(store, "scrollPosition");
 		Play.Do("frame 5");
 		Assert.Equal(stopped, (Vector2)Play.Field(store, "scrollPosition"));
+
+		Play.Do("touch 100 300 began", "frame", "touch 100 600 moved 0 300", "frame", "touch 100 600 ended 0 300", "frame 40");
+		Assert.Equal(768 * 0.125f * 31 - 768 * 0.88f, ((Vector2)Play.Field(store, "scrollPosition")).y, 1);
+		Assert.True(GUI.Drawn.Last(c => c.text == "Level Locked").rect.y + 96 <= 768);
 
 		Play.Do("click Back", "frame");
 		Assert.Equal("MenuReal", Application.loadedLevelName);

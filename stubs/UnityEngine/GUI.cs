@@ -140,6 +140,7 @@ namespace UnityEngine
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
+			scrollPosition = new Vector2(Mathf.Clamp(scrollPosition.x, 0, System.Math.Max(0, viewRect.width - position.width)), Mathf.Clamp(scrollPosition.y, 0, System.Math.Max(0, viewRect.height - position.height)));
 			Vector2 offset = offsets.Count > 0 ? offsets.Peek() : Vector2.zero;
 			offsets.Push(new Vector2(offset.x + position.x - scrollPosition.x, offset.y + position.y - scrollPosition.y));
 			return scrollPosition;
