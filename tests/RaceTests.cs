@@ -137,6 +137,7 @@ public class RaceTests
 		Assert.Equal(0.0005f, Time.timeScale);
 		Play.Do("click Main Menu", "frame");
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(GUI.Drawn);
 		Assert.Equal(1, Time.timeScale);
 	}
 

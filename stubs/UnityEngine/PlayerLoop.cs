@@ -50,11 +50,12 @@ namespace UnityEngine
 			get { foreach (GameObject go in objects.ToArray()) if (go) yield return go; }
 		}
 
-		/// <summary>Leaves every object not kept with DontDestroyOnLoad and builds the named scene.</summary>
+		/// <summary>Leaves every object not kept with DontDestroyOnLoad and what was drawn, and builds the named scene.</summary>
 		public static void LoadLevel(string levelName)
 		{
 			foreach (GameObject go in objects.ToArray())
 				if (!go.keep) Remove(go);
+			GUI.Clear();
 			Application.loadedLevelName = levelName;
 			if (BuildScene == null || !BuildScene(levelName))
 				Log("No scene \"" + levelName + "\" in the scene table: the scene is empty");
