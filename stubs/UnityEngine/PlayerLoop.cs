@@ -39,7 +39,6 @@ namespace UnityEngine
 			Time.realtimeSinceStartup = 0;
 			Time.timeScale = 1;
 			Input.Clear();
-			GUI.Clear();
 			PlayerPrefs.Load(prefsFile);
 			QualitySettings.level = 3;
 			Application.loadedLevelName = "";
