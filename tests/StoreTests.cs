@@ -174,6 +174,11 @@ public class StoreTests
 		Assert.Equal(8, PlayerPrefs.GetInt("ABS"));
 		Assert.Equal(2, PlayerPrefs.GetInt("TC"));
 		Assert.Equal(2, PlayerPrefs.GetInt("ESP"));
+
+		Play.At("StoreCarsLevel");
+		Play.Do("click Play Game >", "frame", "load StoreCarsLevel", "frame", "frame");
+		Assert.Equal(1, GUI.Drawn.Single(c => c.text == "ESP").value);
+		Assert.Equal(28, PlayerPrefs.GetInt("ESP"));
 	}
 
 	[Fact]

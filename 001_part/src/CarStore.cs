@@ -94,7 +94,8 @@ using UnityEngine;
 
 	
 	// Both driving aids are stored as 28 for on and anything else for off. The ABS and TC toggles
-	// are only drawn when checkme has unlocked them.
+	// are only drawn when checkme has unlocked them. ESP shares its key with the in-game aids, so
+	// the 8 that StartPlaying writes for on counts as on too.
 	if(PlayerPrefs.GetInt("AntiLock")== 28)
 	ABS = true;
 	else
@@ -105,7 +106,7 @@ using UnityEngine;
 	else
 	TC = false;
 	
-	if(PlayerPrefs.GetInt("ESP") == 28)
+	if(PlayerPrefs.GetInt("ESP") == 28 || PlayerPrefs.GetInt("ESP") == 8)
 	ESP = true;
 	else
 	ESP = false;
@@ -270,7 +271,7 @@ using UnityEngine;
     
     GUI.Box(new Rect(Screen.width * 0.455f,Screen.height * 0.12f,Screen.width * 0.54f,Screen.height * 0.64f),details);            
     // ESP is written here as 28 or 0 every frame. StartPlaying overwrites the same key with 8 or
-    // 2, and Start treats only 28 as on.
+    // 2, and Start treats both 28 and 8 as on.
     ESP = GUI.Toggle(new Rect(Screen.width * 0.80f,Screen.height * 0.67f,Screen.width * 0.2f,Screen.height * 0.07f),ESP, "ESP");
     if(ESP)
     PlayerPrefs.SetInt("ESP",28);
