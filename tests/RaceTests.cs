@@ -194,6 +194,11 @@ public class RaceTests
 		Assert.Contains("Game Over", Play.Shown());
 		Play.Do("click Try Again", "frame");
 		Assert.Equal("StoreLevelReal", Application.loadedLevelName);
+
+		race = Race();
+		for (int i = 0; i < 45; i++) Play.Do("collide Hurdle Car0 stay", "frame");
+		Assert.Equal(2, Play.Script<Starting>("StartTimer").Lives);
+		Assert.Equal(0, race.GameComplete);
 	}
 
 	[Fact]

@@ -77,12 +77,14 @@ public class HurdleBox : MonoBehaviour
 	    if (collision.gameObject.tag == "Player")
 	    {
 	    	// Each contact frame starts another one-second timer, so Hurts turns true a second
-	    	// after first contact and stays true while touching.
+	    	// after first contact. A lost life stops the timers still waiting, so staying in
+	    	// contact costs the next life a second later.
 	    	StartCoroutine("ItHurts");
 
 	    	if (Hurts)
 	    	{
 		    	Hurts = false;			
+		    	StopCoroutine("ItHurts");
 				Starting.LifeLost ();
 
 				// Without a ResetPosition a life is still lost but the car stays where it is.
