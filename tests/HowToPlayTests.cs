@@ -29,6 +29,8 @@ public class HowToPlayTests
 		Assert.Equal(1, Car().gearInput);
 		Play.Do("frame 30");
 		Assert.InRange(tutorial.YourTime, 1, 1.2f);
+		Play.Do("touch 130 100 began", "frame 45", "touch 130 100 ended", "frame 6");
+		Assert.Equal(0, tutorial.GetTurnInput);
 	}
 
 	[Fact]

@@ -115,6 +115,8 @@ public class RaceTests
 		Assert.Equal(0, race.GetTurnInput);
 		Touch(130, 100, "began", 45);
 		Assert.Equal(-1, race.GetTurnInput);
+		Touch(130, 100, "ended", 6);
+		Assert.Equal(0, race.GetTurnInput);
 	}
 
 	[Fact]

@@ -293,16 +293,16 @@ public class Accelerator : MonoBehaviour
 		{
 			// With the default 0.48, the rate is 0.96 per second, so it takes about 1.04 s to go
 			// from centre to full lock.
-			tem -= Time.deltaTime*(hSliderValue*2);
-			// tem itself is not clamped here, so holding a turn keeps growing it past ±1. Turning
-			// the other way then has to undo that extra first.
+			tem = Mathf.Clamp(tem - Time.deltaTime*(hSliderValue*2),-1,1);
+			// tem itself stays within ±1, so holding a turn longer builds up nothing that turning
+			// the other way would have to undo first.
 			m_Car.GetTurnInput = Mathf.Clamp(tem,-1,1);
 		}
 
 		//Turn Right
 		if(direction == 1)
 		{
-			tem += Time.deltaTime*(hSliderValue*2);
+			tem = Mathf.Clamp(tem + Time.deltaTime*(hSliderValue*2),-1,1);
 			m_Car.GetTurnInput = Mathf.Clamp(tem,-1,1);
 		}
 
