@@ -31,6 +31,8 @@ public class HowToPlayTests
 		Assert.InRange(tutorial.YourTime, 1, 1.2f);
 		Play.Do("touch 130 100 began", "frame 45", "touch 130 100 ended", "frame 6");
 		Assert.Equal(0, tutorial.GetTurnInput);
+		Play.Do("touch 1000 100 began", "frame", "touch 1000 100 canceled", "frame");
+		Assert.Equal(0, tutorial.GetSteeringInput);
 	}
 
 	[Fact]

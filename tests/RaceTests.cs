@@ -79,8 +79,10 @@ public class RaceTests
 		Assert.Equal(1, race.GetSteeringInput);
 		Touch(400, 100, "stationary");
 		Assert.Equal(-1, race.GetSteeringInput);
-		Touch(400, 500, "ended");
+		Touch(400, 500, "began");
 		Assert.Equal(-1, race.GetSteeringInput);
+		Touch(400, 500, "ended");
+		Assert.Equal(0, race.GetSteeringInput);
 
 		Play.Do("tilt 0.5 0 0", "frame");
 		float first = Car().steerInput;

@@ -71,8 +71,29 @@ public class AcceleratorH : MonoBehaviour
 	{
 		if(working)
 		{
+		// A finger that slid off its zone before it lifted, or a canceled touch, ends outside the
+		// zones below. So once every touch of the frame has ended or been canceled, nothing stays
+		// held.
+		bool lifted = Input.touchCount > 0;
+		for(int i=0;i<Input.touchCount;i++)
+		{
+			if(Input.GetTouch(i).phase != TouchPhase.Ended && Input.GetTouch(i).phase != TouchPhase.Canceled)
+			{
+				lifted = false;
+			}
+		}
+		if(lifted)
+		{
+			m_Car.GetSteeringInput = 0f;
+			direction = 0;
+			guiTexture.texture = MainMenuTexture;
+			Brakes.Up();
+			LeftTurnA.Up();
+			RightTurnA.Up();
+		}
+
 		// Two-half layout. Touches in the lower half go right to throttle and left to brake. The
-		// upper half is ignored.
+		// upper half is ignored, but for the release above.
 		if (GOD)
 		{
 			for(int i=0;i<Input.touchCount;i++)
@@ -248,8 +269,8 @@ public class AcceleratorH : MonoBehaviour
 							{
                                 m_Car.GetSteeringInput = 0f;
          
-         						// Only a touch that ends inside the throttle zone restores the
-         						// throttle image.
+         						// A touch that ends inside the throttle zone restores the
+         						// throttle image, as does the release above.
          						guiTexture.texture = MainMenuTexture;
 							}
 
