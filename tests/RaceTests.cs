@@ -318,5 +318,13 @@ public class RaceTests
 		Assert.NotEqual(new Vector3(1, 2, 3), camera.position);
 		Play.Do("frame 150");
 		Assert.True((camera.position - new Vector3(1, 2, 3)).magnitude < 0.01f);
+
+		Play.Do("load Level3", "frame");
+		box = GameObject.Find("SwingingBox").transform;
+		box.parent = new GameObject("Stand").transform;
+		box.parent.position = new Vector3(100, 0, 0);
+		box.position = new Vector3(120, 1, 150);
+		Play.Do("frame 30");
+		Assert.InRange(box.position.x, 120, 130);
 	}
 }

@@ -36,7 +36,7 @@ public class HUrdleBoxRidder : MonoBehaviour {
 		}
 		
         // Moves only part way each frame, so the object trails the target smoothly.
-        this.transform.position = Vector3.Lerp(this.transform.position, temp, Time.deltaTime *Speed);
+        this.transform.localPosition = Vector3.Lerp(this.transform.localPosition, temp, Time.deltaTime *Speed);
 		
 	}
 }
