@@ -38,15 +38,15 @@ public class Arrow : MonoBehaviour
 	}
 
     /// <summary>
-    /// count becomes the number of destroyed targets among the checked entries. This only points at
-    /// the next live target if targets are destroyed in list order.
+    /// count becomes the index of the first live target among the checked entries, in whatever
+    /// order the earlier targets were destroyed.
     /// </summary>
     void CheckArrow()
     {
         count = 0;
         for (int i = 0; i < lengthA; i++)
         {
-            if (list[i] == null)
+            if (list[i] == null && count == i)
             {
                 count++;
             }
