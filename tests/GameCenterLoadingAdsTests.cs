@@ -53,7 +53,7 @@ public class GameCenterLoadingAdsTests
 
 		Play.Do("touch 500 260 stationary", "frame");
 		Assert.Equal("MainMenuTextureDown", Play.Script<GUITexture>("MainMenuAchievements").texture.name);
-		Play.Do("touch 500 80 began", "frame");
+		Play.Do("touch 500 80 began", "frame", "touch 500 80 ended", "frame");
 		Assert.Equal("MenuReal", Application.loadedLevelName);
 
 		Play.At("GameCenter");

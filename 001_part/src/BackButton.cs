@@ -38,11 +38,10 @@ public class BackButton : MonoBehaviour
 		{
 		if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 		    {
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTextureDown as Texture;
 			DAudio.Play();
-			// The scene loads on touch Began, so the Ended branch below only fires for a touch
-			// that began elsewhere and ended on the button.
-			Application.LoadLevel("MenuReal");
+			// The scene loads when the touch ends on the button, below, so the click is heard
+			// while the button is held.
 			}
 		
 		

@@ -36,9 +36,8 @@ public class CloseButton : MonoBehaviour
 		{
 		if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 		    {
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTextureDown as Texture;
 			DAudio.Play();
-			Application.LoadLevel("MenuReal");
 			}
 		
 		
