@@ -14,7 +14,8 @@ public class CameraShake : MonoBehaviour
 	
 	public void Update (){
 		// Each frame moves the camera by a random offset within the current intensity, then lowers
-		// it by the decay. Shaking stops once the intensity reaches zero or below.
+		// it by the decay. Once the intensity reaches zero or below the camera goes back to the
+		// rest pose and shaking stops.
 		if (shake_intensity > 0){
 			transform.position = originPosition + Random.insideUnitSphere * shake_intensity;
 			// Rotation components are jittered directly without normalising, so the result is only
@@ -25,6 +26,10 @@ public class CameraShake : MonoBehaviour
 				originRotation.z + Random.Range (-shake_intensity,shake_intensity) * .2f,
 				originRotation.w + Random.Range (-shake_intensity,shake_intensity) * .2f);
 			shake_intensity -= shake_decay;
+			if (shake_intensity <= 0){
+				transform.position = originPosition;
+				transform.rotation = originRotation;
+			}
 		}
 	}
 

@@ -489,7 +489,8 @@ public class EldazaGUI : MonoBehaviour
 	        SpeedMS = vel.magnitude;
 				
 				// Under 1 m/s with a roll between 88 and 272 degrees means on its side or upside
-				// down. ResetTimer adds up across frames, and past 3 s the car is flipped.
+				// down. ResetTimer adds up across frames, and past 3 s the car is flipped and the
+				// count starts again.
 				if(SpeedMS < 1)
 				{
 				if(m_Car.transform.eulerAngles.z> 88)
@@ -500,6 +501,7 @@ public class EldazaGUI : MonoBehaviour
 				if(ResetTimer > ResetTime)
 				{
 				m_Car.FlipCar();
+				ResetTimer = 0;
 				}}}}
 		
 		}

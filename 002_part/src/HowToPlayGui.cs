@@ -552,11 +552,13 @@ public class HowToPlayGui : MonoBehaviour {
                     if (m_Car.transform.eulerAngles.z < 272f)
                     {
                         // ResetTimer builds up over every frame the car sits overturned and nearly
-                        // still. FlipCar is called once the total passes ResetTime (3 s).
+                        // still. FlipCar is called once the total passes ResetTime (3 s), and the
+                        // count starts again.
                         ResetTimer += Time.deltaTime;
                         if (ResetTimer > ResetTime)
                         {
                             m_Car.FlipCar();
+                            ResetTimer = 0;
                         }
                     }
                 }
