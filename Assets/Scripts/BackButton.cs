@@ -20,7 +20,7 @@ public class BackButton : MonoBehaviour
 	public virtual void Start () 
 	{
 		guiTexture.enabled = true;
-		guiTexture.texture=MainMenuTexture as Texture;
+		guiTexture.texture=MainMenuTexture;
 		
 		
 		DAudio = this.gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
@@ -38,7 +38,7 @@ public class BackButton : MonoBehaviour
 		{
 		if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 		    {
-			guiTexture.texture=MainMenuTextureDown as Texture;
+			guiTexture.texture=MainMenuTextureDown;
 			DAudio.Play();
 			// The scene loads when the touch ends on the button, below, so the click is heard
 			// while the button is held.
@@ -47,7 +47,7 @@ public class BackButton : MonoBehaviour
 		
 		if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 			{
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 			DAudio.Play();
 			Application.LoadLevel("MenuReal");
 			}

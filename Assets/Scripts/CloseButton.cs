@@ -18,7 +18,7 @@ public class CloseButton : MonoBehaviour
 	public virtual void Start () 
 	{
 		guiTexture.enabled = true;
-		guiTexture.texture=MainMenuTexture as Texture;
+		guiTexture.texture=MainMenuTexture;
 		
 		
 		DAudio = this.gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
@@ -36,14 +36,14 @@ public class CloseButton : MonoBehaviour
 		{
 		if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 		    {
-			guiTexture.texture=MainMenuTextureDown as Texture;
+			guiTexture.texture=MainMenuTextureDown;
 			DAudio.Play();
 			}
 		
 		
 		if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 			{
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 			DAudio.Play();
 			Application.LoadLevel("MenuReal");
 			}
@@ -56,13 +56,13 @@ public class CloseButton : MonoBehaviour
 	
 		// Anchored to the top-right corner: x = width minus the button width, so on 1024 wide the
 		// button spans 942 to 1024.
-		var guiTextureX = Screen.width*1f-(Screen.width) / 100f * 8.0078125f;
+		var guiTextureX = Screen.width-(Screen.width) / 100f * 8.0078125f;
 		inset = guiTexture.pixelInset;
 		inset.x = guiTextureX;
 		guiTexture.pixelInset = inset;
 			
 		// Same for height: on 768 high, y ≈ 768 - 82 = 686, so the top edge meets the screen top.
-		var guiTextureY = Screen.height*1f-(Screen.height) / 100f * 10.677083f;
+		var guiTextureY = Screen.height-(Screen.height) / 100f * 10.677083f;
 		inset = guiTexture.pixelInset;
 		inset.y = guiTextureY;
 		guiTexture.pixelInset = inset;

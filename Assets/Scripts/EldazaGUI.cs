@@ -788,7 +788,7 @@ public class EldazaGUI : MonoBehaviour
 		boxStyle.fontSize = getScale();
 		windowStyle.fontSize = getScale();
 		
-        GUI.Label(new Rect((Screen.width * 0.31f), (Screen.height - (Screen.height *0.1f)), Screen.width * 0.22f, Screen.height *0.1f), (tempZ + "  mph ").ToString());
+        GUI.Label(new Rect((Screen.width * 0.31f), (Screen.height - (Screen.height *0.1f)), Screen.width * 0.22f, Screen.height *0.1f), tempZ + "  mph ");
 		
 		if(GameComplete == 2)
         {

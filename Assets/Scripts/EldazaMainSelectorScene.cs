@@ -562,10 +562,10 @@ if (Page==8)
 			BtnStyle.fontSize = (int)(getScale());
 			LebStyle.fontSize = (int)(getScale()*1.1f);
 
-			GUI.Label(new Rect(Screen.width*-0.1f,(float)Screen.height*0,(float)Screen.width,Screen.height*0.12f),"More Precise but challenging");
+			GUI.Label(new Rect(Screen.width*-0.1f,Screen.height*0,Screen.width,Screen.height*0.12f),"More Precise but challenging");
 			
 
-			if (GUI.Button(new Rect(Screen.width*0.77f,(float)Screen.height*0,Screen.width*0.24f,Screen.height*0.128f),"Done")) 
+			if (GUI.Button(new Rect(Screen.width*0.77f,Screen.height*0,Screen.width*0.24f,Screen.height*0.128f),"Done")) 
 			{
 				DAudio.Play();
 				
@@ -598,7 +598,7 @@ if (Page==8)
 			}
 
 
-		if (GUI.Button(new Rect((float)Screen.width*0,Screen.height*0.88f,Screen.width*0.27f,Screen.height*0.12f),"<<Back")) 
+		if (GUI.Button(new Rect(Screen.width*0,Screen.height*0.88f,Screen.width*0.27f,Screen.height*0.12f),"<<Back")) 
 		  {DAudio.Play();
 			
 				ButtonBased.SendMessage("PageA");
@@ -627,9 +627,9 @@ if (Page==8)
 	 
 			 
 
-			GUI.Label(new Rect(Screen.width*-0.1f,(float)Screen.height*0,(float)Screen.width,Screen.height*0.12f),"Less Precise but easy to play");
+			GUI.Label(new Rect(Screen.width*-0.1f,Screen.height*0,Screen.width,Screen.height*0.12f),"Less Precise but easy to play");
 
-			if (GUI.Button(new Rect(Screen.width*0.77f,(float)Screen.height*0,Screen.width*0.24f,Screen.height*0.128f),"Done")) 
+			if (GUI.Button(new Rect(Screen.width*0.77f,Screen.height*0,Screen.width*0.24f,Screen.height*0.128f),"Done")) 
 			{
 				DAudio.Play();
 				
@@ -656,7 +656,7 @@ if (Page==8)
 				Page = 8;
 			}
 
-		if (GUI.Button(new Rect((float)Screen.width*0,Screen.height*0.88f,Screen.width*0.27f,Screen.height*0.12f),"<<Back")) 
+		if (GUI.Button(new Rect(Screen.width*0,Screen.height*0.88f,Screen.width*0.27f,Screen.height*0.12f),"<<Back")) 
 		  {DAudio.Play();
 		  
 		  		ButtonBased.SendMessage("PageB");

@@ -836,7 +836,7 @@ public class HowToPlayGui : MonoBehaviour {
         // Converts m/s to mph. For example, 10 m/s × 2.237 = 22.37, which shows as 22.
         tempZ = Mathf.RoundToInt(SpeedMS * 2.237f);
         
-        GUI.Label(new Rect(Screen.width * 0.31f, Screen.height - Screen.height * 0.1f, Screen.width * 0.22f, Screen.height * 0.1f), (tempZ + "  mph ").ToString());
+        GUI.Label(new Rect(Screen.width * 0.31f, Screen.height - Screen.height * 0.1f, Screen.width * 0.22f, Screen.height * 0.1f), tempZ + "  mph ");
         
         if (StartA)
         {

@@ -23,7 +23,7 @@ public class Leaderboard : MonoBehaviour
 	public virtual void Start () 
 	{
 		guiTexture.enabled = true;
-		guiTexture.texture=MainMenuTexture as Texture;
+		guiTexture.texture=MainMenuTexture;
 		
 		
 		DAudio = this.gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
@@ -41,20 +41,20 @@ public class Leaderboard : MonoBehaviour
 		{
 		if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position) && working)
 			{
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 			DAudio.Play();
 			}
 			
 		// Pressed look only while the touch is Stationary; a moving finger keeps the normal
 		// texture.
 		if (touch.phase == TouchPhase.Stationary && guiTexture.HitTest(touch.position) && working)
-			guiTexture.texture=MainMenuTextureDown as Texture;
+			guiTexture.texture=MainMenuTextureDown;
 
 		if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position) && working)
 			{
 			touchCount++;
 			Social.ShowLeaderboardUI ();
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 			}
 
 		}

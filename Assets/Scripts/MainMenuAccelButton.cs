@@ -35,7 +35,7 @@ public class MainMenuAccelButton : MonoBehaviour
 	public virtual void PageA()
 	{
 		guiTexture.enabled = true;
-		guiTexture.texture=MainMenuTexture as Texture;
+		guiTexture.texture=MainMenuTexture;
 		working=true;
 	}
 	
@@ -55,11 +55,11 @@ public class MainMenuAccelButton : MonoBehaviour
 		foreach (Touch touch in Input.touches) 
 		{
 		if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 	
 			
 		if (touch.phase == TouchPhase.Stationary && guiTexture.HitTest(touch.position))
-			guiTexture.texture=MainMenuTextureDown as Texture;
+			guiTexture.texture=MainMenuTextureDown;
 
 		if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 			{
@@ -69,7 +69,7 @@ public class MainMenuAccelButton : MonoBehaviour
 			PlayerPrefs.SetInt("ControlSystem", 2);
 			PlayerPrefs.SetInt("ControllingD", 88);
 			PlayerPrefs.Save();
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 			}
 
 		}

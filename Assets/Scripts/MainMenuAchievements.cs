@@ -29,7 +29,7 @@ public class MainMenuAchievements : MonoBehaviour
 		
 		
 		guiTexture.enabled = true;
-		guiTexture.texture=MainMenuTexture as Texture;
+		guiTexture.texture=MainMenuTexture;
 		
 			if(PlayerPrefs.HasKey("MusicV"))
 			{
@@ -72,18 +72,18 @@ public class MainMenuAchievements : MonoBehaviour
 		{
 		if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position) && working)
 			{
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 			DAudio.Play();
 			}
 			
 		if (touch.phase == TouchPhase.Stationary && guiTexture.HitTest(touch.position) && working)
-			guiTexture.texture=MainMenuTextureDown as Texture;
+			guiTexture.texture=MainMenuTextureDown;
 
 		// A release only counts touches and resets the texture; nothing is opened from here.
 		if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position) && working)
 			{
 			touchCount++;
-			guiTexture.texture=MainMenuTexture as Texture;
+			guiTexture.texture=MainMenuTexture;
 			}
 
 		}

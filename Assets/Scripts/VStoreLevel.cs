@@ -82,7 +82,7 @@ public class VStoreLevel : MonoBehaviour
             optionsSkin = RetinaSkin;
 
         if (PlayerPrefs.HasKey("AudioV"))
-            DVolume = (PlayerPrefs.GetFloat("AudioV"));
+            DVolume = PlayerPrefs.GetFloat("AudioV");
 
         // This default is written before LevelsCompletedT, which replaces it in the same Start.
         if (!PlayerPrefs.HasKey("LevelSelected"))
@@ -218,7 +218,7 @@ public class VStoreLevel : MonoBehaviour
     {
         // The base size is 40 at 1024 px width and scales linearly, so a 512 px wide screen gives
         // 20. It also overwrites warLabelFontSize on every call.
-        warLabelFontSize = ((40f * Screen.width) / 1024f);
+        warLabelFontSize = 40f * Screen.width / 1024f;
 
         return warLabelFontSize;
     }
@@ -239,17 +239,17 @@ public class VStoreLevel : MonoBehaviour
 
         // The sizes are recomputed every OnGUI pass, so a resolution change takes effect without
         // restarting the scene.
-        ButtonStyle.fontSize = ((int)(getScale()));
-        LabelStyle.fontSize = ((int)(getScale() * 1.1f));
-        BoxStyle.fontSize = ((int)(getScale() * 1.1f));
-        WindowStyle.fontSize = ((int)(getScale() * 1.0f));
+        ButtonStyle.fontSize = (int)getScale();
+        LabelStyle.fontSize = (int)(getScale() * 1.1f);
+        BoxStyle.fontSize = (int)(getScale() * 1.1f);
+        WindowStyle.fontSize = (int)getScale();
 
-        slider.fontSize = ((int)(getScale() * 1.0f));
-        thumbS.fontSize = ((int)(getScale() * 1.0f));
-        thumbSS.fontSize = ((int)(getScale() * 1.0f));
-        thumbOnOff.fontSize = ((int)(getScale() * 1.0f));
+        slider.fontSize = (int)getScale();
+        thumbS.fontSize = (int)getScale();
+        thumbSS.fontSize = (int)getScale();
+        thumbOnOff.fontSize = (int)getScale();
 
-        GUI.Label(new Rect(Screen.width * -0.5f, Screen.height * -0.01f, (Screen.width * 2), Screen.height * 0.1f), "SELECT   LEVEL");
+        GUI.Label(new Rect(Screen.width * -0.5f, Screen.height * -0.01f, Screen.width * 2, Screen.height * 0.1f), "SELECT   LEVEL");
 
         // The content is 0.2 of the screen wide inside a 0.4 wide view, so only vertical scrolling
         // occurs. The buttons are 0.35 wide.
@@ -299,7 +299,7 @@ public class VStoreLevel : MonoBehaviour
                     DAudio.Play();
 
                     MyLevelNumber = iRow;
-                    MyLevel = ("Level" + iRow).ToString();
+                    MyLevel = "Level" + iRow;
 
                     PlayerPrefs.SetInt("LevelSelected", iRow);
                     PlayerPrefs.Save();
@@ -324,33 +324,33 @@ public class VStoreLevel : MonoBehaviour
         string mylevelYT;
         string mylevelCompleted;
 
-        mylevelSt = ("Level" + MyLevelNumber + "ST").ToString();
-        mylevelYT = ("Level" + MyLevelNumber + "YT").ToString();
-        mylevelCompleted = ("Level" + MyLevelNumber + "Completed").ToString();
+        mylevelSt = "Level" + MyLevelNumber + "ST";
+        mylevelYT = "Level" + MyLevelNumber + "YT";
+        mylevelCompleted = "Level" + MyLevelNumber + "Completed";
 
 
         // Without a stored best time, 200 s is shown.
         if (PlayerPrefs.HasKey(mylevelSt))
-            BestTime = (PlayerPrefs.GetFloat(mylevelSt));
+            BestTime = PlayerPrefs.GetFloat(mylevelSt);
         else
-            BestTime = (200);
+            BestTime = 200;
         
         if (PlayerPrefs.HasKey(mylevelYT))
-            YourTime = (PlayerPrefs.GetFloat(mylevelYT));
+            YourTime = PlayerPrefs.GetFloat(mylevelYT);
         else
-            YourTime = (0);
+            YourTime = 0;
 
         if (PlayerPrefs.HasKey(mylevelCompleted))
         {
             // "Completed" and the player's own time appear only when the stored value is exactly
             // 88. Any other value shows as incomplete.
             if (PlayerPrefs.GetInt(mylevelCompleted) == 88)
-                BoxInfo = ("LEVEL  " + MyLevelNumber + "\n\nStatus : Completed\n\nBest Time : " + BestTime + " sec" + "\n\nYour Time : " + YourTime + " sec");
+                BoxInfo = "LEVEL  " + MyLevelNumber + "\n\nStatus : Completed\n\nBest Time : " + BestTime + " sec" + "\n\nYour Time : " + YourTime + " sec";
             else
-                BoxInfo = ("LEVEL  " + MyLevelNumber + "\n\nStatus : Incomplete\n\nBest Time : " + BestTime + " sec" + "\n\nYour Time : " + "NA ");
+                BoxInfo = "LEVEL  " + MyLevelNumber + "\n\nStatus : Incomplete\n\nBest Time : " + BestTime + " sec" + "\n\nYour Time : " + "NA ";
         }
         else
-            BoxInfo = ("LEVEL  " + MyLevelNumber + "\n\nStatus : Incomplete\n\nBest Time : " + BestTime + " sec" + "\n\nYour Time : " + "NA ");
+            BoxInfo = "LEVEL  " + MyLevelNumber + "\n\nStatus : Incomplete\n\nBest Time : " + BestTime + " sec" + "\n\nYour Time : " + "NA ";
         
 
         GUI.Box(new Rect(Screen.width * 0.455f, Screen.height * 0.15f, Screen.width * 0.54f, Screen.height * 0.64f), BoxInfo);
@@ -703,7 +703,7 @@ public class VStoreLevel : MonoBehaviour
         // unplayed levels add nothing, and a player with fewer finished levels has a lower total.
         for (int r = 0; r < 51; ++r)
         {
-            totalTime += (PlayerPrefs.GetFloat(("Level" + r + "YT").ToString()));
+            totalTime += PlayerPrefs.GetFloat("Level" + r + "YT");
         }
 
 
