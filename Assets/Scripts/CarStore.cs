@@ -675,8 +675,7 @@ using UnityEngine;
            	    PlayerPrefs.SetInt("SelectedCar",CarSelected);
            	    else
            	    {
-           	    int p = CarSelected + 2;
-		    	PlayerPrefs.SetInt("SelectedCar",p);
+		    	PlayerPrefs.SetInt("SelectedCar",CarSelected + 2);
 		    	}
 		    	
 		    	PlayerPrefs.Save();

@@ -47,16 +47,13 @@ public class FirstScene2BLoaded : MonoBehaviour
 	#region AllBestTime
 	void AllBestTime()
 	{
-        string B,C;
         // Covers levels 1 to 50. BestTimeOfGame needs at least 51 entries, because index 0 is
         // never read.
         for (int i = 1; i < 51; i++)
         {
-            B = "Level" + i + "YT";
-            PlayerPrefs.SetFloat(B, 300);
+            PlayerPrefs.SetFloat("Level" + i + "YT", 300);
 
-            C = "Level" + i + "ST";
-            PlayerPrefs.SetFloat(C, BestTimeOfGame[i]);
+            PlayerPrefs.SetFloat("Level" + i + "ST", BestTimeOfGame[i]);
 
         }
 		PlayerPrefs.SetInt("PopupBox",0);

@@ -14,7 +14,6 @@ public class GameCenter : MonoBehaviour
 	public GUISkin GuiskNormal;
 	public GUISkin GuiskRetina;
 	
-	private String temp;
 	private float totalTime;
 	
 	 public float MusicV=1f;
@@ -147,8 +146,7 @@ public class GameCenter : MonoBehaviour
 			// unplayed levels add nothing.
 			for (int i = 0; i < 51; i++)
 			{
-			temp="Level"+i+"YT";
-			totalTime+=PlayerPrefs.GetFloat(temp);		
+			totalTime+=PlayerPrefs.GetFloat("Level"+i+"YT");		
 			}
 		
 		Debug.Log("totalTime is "+totalTime);

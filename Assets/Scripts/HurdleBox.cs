@@ -69,7 +69,7 @@ public class HurdleBox : MonoBehaviour
 	    	MePos = new Vector3(transform.localPosition.x, transform.localPosition.y, Mathf.PingPong(Time.time * Speed, Distance) + Travel);
 	    }
 
-	    MyPos.transform.localPosition = new Vector3(MePos.x, MePos.y, MePos.z);
+	    MyPos.transform.localPosition = MePos;
   	}
   
 	void OnCollisionStay(Collision collision) 

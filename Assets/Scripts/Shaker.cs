@@ -5,7 +5,6 @@ public class Shaker : MonoBehaviour
 {
 	private Vector3 originPosition;
 	private Quaternion originRotation;
-	private Quaternion temp;
 	
 	private float shake_intensity = .8f;
 	private float shake_decay = .08f;
@@ -36,11 +35,10 @@ public class Shaker : MonoBehaviour
 		{
 			transform.position = originPosition + Random.insideUnitSphere * shake_intensity;
 			// Adds jitter directly to the quaternion components, so the result is not normalised.
-			temp = new Quaternion(originRotation.x + Random.Range(-shake_intensity,shake_intensity) * .2f,
+			transform.rotation = new Quaternion(originRotation.x + Random.Range(-shake_intensity,shake_intensity) * .2f,
 			                      originRotation.y + Random.Range(-shake_intensity,shake_intensity) * .2f,
 				  				  originRotation.z + Random.Range(-shake_intensity,shake_intensity) * .2f,
 			                      originRotation.w + Random.Range(-shake_intensity,shake_intensity) * .2f);
-			transform.rotation = temp;
 			// With decay 0.04 from 0.8, the shake fades out in about 20 frames, then Update does
 			// nothing until the next restart.
 			shake_intensity -= shake_decay;

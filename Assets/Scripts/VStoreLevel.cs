@@ -156,7 +156,6 @@ public class VStoreLevel : MonoBehaviour
                 // t is the fraction of inertiaDuration elapsed since release. With a duration of
                 // 1, the glide runs at half the release speed 0.5 s after lift-off. Mathf.Lerp
                 // clamps t at 1, so the speed never reverses.
-                t = default(float);
                 t = Time.time;
                 t -= timeTouchPhaseEnded;
                 t /= this.inertiaDuration;
@@ -260,36 +259,30 @@ public class VStoreLevel : MonoBehaviour
         // sized for numRows rows, which leaves one empty row of slack at the bottom.
         for (int iRow = 1; iRow < numRows; iRow++)
         {
-            bool g;
-            bool g1;
-            bool g2;
+            bool levelClicked = false;
+            bool packClicked = false;
+            bool lockedClicked = false;
 
-            string mylevelvar;
-
-            g = false;
-            g1 = false;
-            g2 = false;
-
-            mylevelvar = "Level " + iRow;
+            string mylevelvar = "Level " + iRow;
 
             // Circulation is levels completed plus one, so only the next unplayed level and those
             // before it are selectable. With no saved progress, only level 1 is open.
             if (iRow > Circulation)
             {
                 // Working is set true in Start, so locked rows show "Level Locked". A click on
-                // them makes no sound, because the g2 sound is gated on !Working.
+                // them makes no sound, because the lockedClicked sound is gated on !Working.
                 if (Working)
-                    g2 = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), "Level Locked");
+                    lockedClicked = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), "Level Locked");
                 else if(iRow >= 11)
-                    g1 = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), "Level Pack");
+                    packClicked = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), "Level Pack");
                 else
-                    g2 = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), "Level Locked");
+                    lockedClicked = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), "Level Locked");
                 
             }
             else
-                g = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), mylevelvar);
+                levelClicked = GUI.Button(new Rect(0 , Screen.height * 0.125f * (iRow - 1), Screen.width * 0.35f, Screen.height * 0.125f), mylevelvar);
 
-            if (g)
+            if (levelClicked)
             {
                 Debug.Log("Player Touched on row iRow is " + iRow);
 
@@ -306,12 +299,12 @@ public class VStoreLevel : MonoBehaviour
                 }
             }
 
-            if (g1)
+            if (packClicked)
             {
                 DAudio.Play();
             }
 
-            if (g2 && !Working)
+            if (lockedClicked && !Working)
             {
                 DAudio.Play();
             }
@@ -320,13 +313,9 @@ public class VStoreLevel : MonoBehaviour
 
         GUI.EndScrollView();
 
-        string mylevelSt;
-        string mylevelYT;
-        string mylevelCompleted;
-
-        mylevelSt = "Level" + MyLevelNumber + "ST";
-        mylevelYT = "Level" + MyLevelNumber + "YT";
-        mylevelCompleted = "Level" + MyLevelNumber + "Completed";
+        string mylevelSt = "Level" + MyLevelNumber + "ST";
+        string mylevelYT = "Level" + MyLevelNumber + "YT";
+        string mylevelCompleted = "Level" + MyLevelNumber + "Completed";
 
 
         // Without a stored best time, 200 s is shown.
