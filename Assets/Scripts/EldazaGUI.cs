@@ -122,7 +122,7 @@ public class EldazaGUI : MonoBehaviour
 	GameObject Rain;
 	RainSound RainSound;
 	
-	float tempZ = 0f; 
+	float mph = 0f; 
 	
 	static float LowPassFilterFactor;
 	static Vector3 lowPassValue = Vector3.zero;
@@ -144,7 +144,7 @@ public class EldazaGUI : MonoBehaviour
 	float ResetTimer = 0f;
 
     public float SpeedMS=0;
-	static bool discoDandiya = false;
+	static bool tiltControl = false;
 	
 	private string carGear;
 	private int gear;
@@ -172,13 +172,13 @@ public class EldazaGUI : MonoBehaviour
     {
 		WAitMe = false;
 		ScreenShot = true;
-		if(PlayerPrefs.GetInt("ControlSystem")==0){discoDandiya=false;}
+		if(PlayerPrefs.GetInt("ControlSystem")==0){tiltControl=false;}
 			
 		// The low-pass state is set up only for tilt control, the only mode that calls SendInputA.
 		// Factor = (1/30) / 0.2, about 0.167, so each frame moves the filtered value a sixth of
 		// the way to the new reading.
 		if(PlayerPrefs.GetInt("ControlSystem")==2){
-			discoDandiya=true;
+			tiltControl=true;
 		
 		AccelerometerUpdateInterval = 1.0f / 30.0f;
 		LowPassKernelWidthInSeconds = 0.2f;
@@ -472,7 +472,7 @@ public class EldazaGUI : MonoBehaviour
 			steerValueTurn = GetTurnInput;
 			steerValueV = GetSteeringInput;
 			
-			if(!discoDandiya)
+			if(!tiltControl)
 			{
 			m_bBrakeRelease = SendInput(m_Car, reverseRequiresStop, m_bBrakeRelease);
 			}else
@@ -507,7 +507,7 @@ public class EldazaGUI : MonoBehaviour
 		}
 		
 				// m/s to mph, rounded: 10 m/s * 2.237 = 22.37, shown as 22.
-				tempZ = Mathf.RoundToInt(SpeedMS * 2.237f);
+				mph = Mathf.RoundToInt(SpeedMS * 2.237f);
 				
 		CarControl Car = getSelectedCar();
 		if(m_CarSound){
@@ -788,7 +788,7 @@ public class EldazaGUI : MonoBehaviour
 		boxStyle.fontSize = getScale();
 		windowStyle.fontSize = getScale();
 		
-        GUI.Label(new Rect((Screen.width * 0.31f), (Screen.height - (Screen.height *0.1f)), Screen.width * 0.22f, Screen.height *0.1f), tempZ + "  mph ");
+        GUI.Label(new Rect((Screen.width * 0.31f), (Screen.height - (Screen.height *0.1f)), Screen.width * 0.22f, Screen.height *0.1f), mph + "  mph ");
 		
 		if(GameComplete == 2)
         {

@@ -89,7 +89,7 @@ public class HowToPlayGui : MonoBehaviour {
     AudioSource DAudio;
     GameObject MainA;
     HowToPlayAudio AudioHandlerV;
-    private float tempZ=0f;
+    private float mph=0f;
     private static Vector3 lowPassValue = Vector3.zero;
     private float AccelerometerUpdateInterval = 1.0f / 30.0f;
     private float LowPassKernelWidthInSeconds = 0.1f;
@@ -114,8 +114,8 @@ public class HowToPlayGui : MonoBehaviour {
     GameObject Rain;
 	RainSound RainSound;
 	
-	//For Disco
-	private static bool discoDandiya = false;
+	//For tilt control
+	private static bool tiltControl = false;
 	
 	//For Sky
 	public Material SkyMaterial;
@@ -149,12 +149,12 @@ public class HowToPlayGui : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("ControlSystem") == 0)
 		{
-			discoDandiya = false;
+			tiltControl = false;
 		}
 		
 		if(PlayerPrefs.GetInt("ControlSystem") == 2)
 		{
-			discoDandiya = true;
+			tiltControl = true;
 			
 			AccelerometerUpdateInterval = 1.0f / 30.0f;
 			LowPassKernelWidthInSeconds = 0.2f;
@@ -216,7 +216,7 @@ public class HowToPlayGui : MonoBehaviour {
         AcceleratorH = Main.GetComponent<AcceleratorH>();
 
         Rain = GameObject.Find("LightRain");
-        if ((Rain))
+        if (Rain)
         {
 		RainSound = Rain.GetComponent<RainSound>(); }
         
@@ -385,23 +385,23 @@ public class HowToPlayGui : MonoBehaviour {
             steerValueV = 0.0f;
             AudioHandlerV.AAudio.Stop();
             Timer.working = false;
-            int HVS = PlayerPrefs.GetInt("LevelSelected");
+            int LS = PlayerPrefs.GetInt("LevelSelected");
             // Level progress only ever rises. A lower LevelSelected leaves the stored value as it
             // is.
-            if (HVS > PlayerPrefs.GetInt("TrickyHighwayLevel"))
+            if (LS > PlayerPrefs.GetInt("TrickyHighwayLevel"))
             {
-                PlayerPrefs.SetInt("TrickyHighwayLevel", HVS);
+                PlayerPrefs.SetInt("TrickyHighwayLevel", LS);
             }
             // The keys are built from the scene name. For a scene named "Level1" they are
             // "Level1ST" (best time), "Level1YT" (last time) and "Level1Completed".
-            string SHS = (Application.loadedLevelName + "ST");
-            string TVS = (Application.loadedLevelName + "YT");
-            string UVS = (Application.loadedLevelName + "Completed");
-            PlayerPrefs.SetInt(UVS, 88);
+            string ST = Application.loadedLevelName + "ST";
+            string YT = Application.loadedLevelName + "YT";
+            string COMPLETED = Application.loadedLevelName + "Completed";
+            PlayerPrefs.SetInt(COMPLETED, 88);
 
-            if (PlayerPrefs.HasKey(SHS))
+            if (PlayerPrefs.HasKey(ST))
             {
-                BestTime = PlayerPrefs.GetFloat(SHS);
+                BestTime = PlayerPrefs.GetFloat(ST);
             }
             else
             {
@@ -409,7 +409,7 @@ public class HowToPlayGui : MonoBehaviour {
                 // displayed if this run does not beat it.
                 BestTime = 200.0f;
             }
-            PlayerPrefs.SetFloat(TVS, YourTime);
+            PlayerPrefs.SetFloat(YT, YourTime);
             
 
             // Runs of 20 s or less are never stored as a best. For example, with no saved best, 45
@@ -417,9 +417,9 @@ public class HowToPlayGui : MonoBehaviour {
             if (YourTime > 20.0f && BestTime > YourTime)
             {
                 BestTime = YourTime;
-                PlayerPrefs.SetFloat(SHS, YourTime);
-		string IHA = (Application.loadedLevelName + "Bool");
-		PlayerPrefs.SetInt(IHA, 10);
+                PlayerPrefs.SetFloat(ST, YourTime);
+		string BOOL = Application.loadedLevelName + "Bool";
+		PlayerPrefs.SetInt(BOOL, 10);
             }
                 BestTimeString = BestTime.ToString();
             // Times of 2000 s or more are shown as text instead of as a number.
@@ -449,34 +449,34 @@ public class HowToPlayGui : MonoBehaviour {
             steerValueV = 0.0f;
             AudioHandlerV.AAudio.Stop();
             Timer.working = false;
-            int HVS = PlayerPrefs.GetInt("LevelSelected");
-            if (HVS > PlayerPrefs.GetInt("TrickyHighwayLevel"))
+            int LS = PlayerPrefs.GetInt("LevelSelected");
+            if (LS > PlayerPrefs.GetInt("TrickyHighwayLevel"))
             {
-                PlayerPrefs.SetInt("TrickyHighwayLevel", HVS);
+                PlayerPrefs.SetInt("TrickyHighwayLevel", LS);
             }
-            string SHS = (Application.loadedLevelName + "ST");
-            string TVS = (Application.loadedLevelName + "YT");
-            string UVS = (Application.loadedLevelName + "Completed");
-            PlayerPrefs.SetInt(UVS, 88);
+            string ST = Application.loadedLevelName + "ST";
+            string YT = Application.loadedLevelName + "YT";
+            string COMPLETED = Application.loadedLevelName + "Completed";
+            PlayerPrefs.SetInt(COMPLETED, 88);
 
-            if (PlayerPrefs.HasKey(SHS))
+            if (PlayerPrefs.HasKey(ST))
             {
-                BestTime = PlayerPrefs.GetFloat(SHS);
+                BestTime = PlayerPrefs.GetFloat(ST);
             }
             else
             {
                 BestTime = 200.0f;
             }
             YourTimeString = "Time :  " + YourTime.ToString();
-            PlayerPrefs.SetFloat(TVS, YourTime);
+            PlayerPrefs.SetFloat(YT, YourTime);
             
 
             if (YourTime > 20.0f && BestTime > YourTime)
             {
                 BestTime = YourTime;
-                PlayerPrefs.SetFloat(SHS, YourTime);
-		string IHA = (Application.loadedLevelName + "Bool");
-		PlayerPrefs.SetInt(IHA, 10);
+                PlayerPrefs.SetFloat(ST, YourTime);
+		string BOOL = Application.loadedLevelName + "Bool";
+		PlayerPrefs.SetInt(BOOL, 10);
             }
                 BestTimeString = BestTime.ToString();
             if (YourTime < 2000.0f)
@@ -503,10 +503,10 @@ public class HowToPlayGui : MonoBehaviour {
     }
     public void Repair()
     {
-         CarDamage Wheels = m_Car.GetComponent<CarDamage>();
-        if (Wheels)
+         CarDamage cd = m_Car.GetComponent<CarDamage>();
+        if (cd)
         {
-        Wheels.DoBounce();
+        cd.DoBounce();
         }
 	}
 	private void EldazaSEL()
@@ -525,13 +525,13 @@ public class HowToPlayGui : MonoBehaviour {
             GameCompleteA();
         }
 
-        if ((working) == true) {
+        if (working == true) {
             // These are copied into statics because SendInput and SendInputA are static and read
             // only static fields.
             steerValueTurn = GetTurnInput;
             steerValueV = GetSteeringInput;
 
-            if(!discoDandiya)
+            if(!tiltControl)
 			{
 				m_bBrakeRelease = SendInput(m_Car, reverseRequiresStop, m_bBrakeRelease);
 			}
@@ -641,7 +641,7 @@ public class HowToPlayGui : MonoBehaviour {
 		// Steering is the filtered sideways tilt times the saved sensitivity, clamped to ±1. For
 		// example, tilt 0.25 × 2 gives 0.5, while 0.7 × 2 gives 1.4, which clamps to 1. A
 		// sensitivity of 0 gives no steering.
-		float motor = Mathf.Clamp(dir.x * hSliderValue, -1f, 1f);
+		float move = Mathf.Clamp(dir.x * hSliderValue, -1f, 1f);
         // One signed pedal value is split in two. For example, -0.6 gives accel 0 and brake 0.6,
         // so both can never be non-zero together.
         float accel = Mathf.Clamp(steerValueV, 0, 1);
@@ -704,14 +704,14 @@ public class HowToPlayGui : MonoBehaviour {
         // pressed, which sets brakeRelease again.
         if (brakeInput > 0) brakeRelease = false; // No need to auto-release brake input from active user control
 
-        Car.steerInput = motor;
+        Car.steerInput = move;
         Car.motorInput = motorInput;
         Car.brakeInput = brakeInput;
         Car.handbrakeInput = handbrake;
 		
 		// This compares against exact zero, so it fires with zero sensitivity or perfectly level
 		// tilt. The timer also keeps its total when steering resumes.
-		if(motor==0f)
+		if(move==0f)
 		{
 			ResetTimerSteering += Time.deltaTime;
 			if(ResetTimerSteering>ResetTime)
@@ -834,14 +834,14 @@ public class HowToPlayGui : MonoBehaviour {
 			BoxGuiStyle.fontSize = getScale();
 			WindowGuiStyle.fontSize = getScale();
         // Converts m/s to mph. For example, 10 m/s × 2.237 = 22.37, which shows as 22.
-        tempZ = Mathf.RoundToInt(SpeedMS * 2.237f);
+        mph = Mathf.RoundToInt(SpeedMS * 2.237f);
         
-        GUI.Label(new Rect(Screen.width * 0.31f, Screen.height - Screen.height * 0.1f, Screen.width * 0.22f, Screen.height * 0.1f), tempZ + "  mph ");
+        GUI.Label(new Rect(Screen.width * 0.31f, Screen.height - Screen.height * 0.1f, Screen.width * 0.22f, Screen.height * 0.1f), mph + "  mph ");
         
         if (StartA)
         {
             GUI.Label(new Rect(A, B, C, D), string.Empty);
-			if(discoDandiya)
+			if(tiltControl)
 			{
             GUI.Box(new Rect(A, B, C, D), "You can control Car speed by using\nAccelerator at the Bottom Right\nCorner and Brake/Reverse at the\nBottom Left Corner of the screen.");
 			}
@@ -874,7 +874,7 @@ public class HowToPlayGui : MonoBehaviour {
         if (StartB)
         {
             GUI.Label(new Rect(A, B, C, D), string.Empty);
-            if(discoDandiya)
+            if(tiltControl)
 			{
             GUI.Box(new Rect(A, B, C, D), "Steer the Car by holding device\nin front of you like steering wheel\nand tilting it Left to turn left\nor Right to turn right.");
 			}
