@@ -6,9 +6,9 @@ using UnityEngine;
 public class AcceleratorH : MonoBehaviour
 {
 	GameObject Main;
-	HowToPlayGui m_Car;
+	HowToPlayGui gui;
 	public bool working;
-	bool GOD;
+	bool tiltControl;
 	public Texture2D MainMenuTexture;
 	public Texture2D MainMenuTextureDown;
     GameObject BrakeMe;
@@ -18,14 +18,14 @@ public class AcceleratorH : MonoBehaviour
     GameObject LeftTurn;
     LeftTurnA LeftTurnA;
 
-    private float  widt;
-    private float  heit;
+    private float  halfWidth;
+    private float  halfHeight;
 
-    private float  widt1;
-    private float  widt2;
-    private float  widt3;
-    private float  widt4;
-	float tem;
+    private float  rightTurnStart;
+    private float  rightTurnEnd;
+    private float  brakeStart;
+    private float  throttleStart;
+	float turn;
 	int direction;
 	float hSliderValue;
 
@@ -43,17 +43,17 @@ public class AcceleratorH : MonoBehaviour
 		// missing key, uses the five-zone layout.
 		if(PlayerPrefs.GetInt("ControlSystem") == 2)
 		{
-			GOD = true;
+			tiltControl = true;
 		}
 		else
 		{
-			GOD = false;
+			tiltControl = false;
 		}
 
         // "Main" must have a HowToPlayGui, and the objects tagged BrakeMe, RightTurn and LeftTurn
         // must exist when this starts.
         Main = GameObject.Find("Main");
-		m_Car = Main.GetComponent<HowToPlayGui> ();
+		gui = Main.GetComponent<HowToPlayGui> ();
         BrakeMe = GameObject.FindGameObjectWithTag("BrakeMe");
         Brakes = BrakeMe.GetComponent<Brakes>();
         RightTurn = GameObject.FindGameObjectWithTag("RightTurn");
@@ -84,7 +84,7 @@ public class AcceleratorH : MonoBehaviour
 		}
 		if(lifted)
 		{
-			m_Car.GetSteeringInput = 0f;
+			gui.GetSteeringInput = 0f;
 			direction = 0;
 			guiTexture.texture = MainMenuTexture;
 			Brakes.Up();
@@ -94,7 +94,7 @@ public class AcceleratorH : MonoBehaviour
 
 		// Two-half layout. Touches in the lower half go right to throttle and left to brake. The
 		// upper half is ignored, but for the release above.
-		if (GOD)
+		if (tiltControl)
 		{
 			for(int i=0;i<Input.touchCount;i++)
 			{
@@ -104,13 +104,13 @@ public class AcceleratorH : MonoBehaviour
 					// moving leaves the last value as it was.
 					if(touch.phase == TouchPhase.Began)
 					{
-						if(touch.position.x > widt)
+						if(touch.position.x > halfWidth)
 						{
-							if(touch.position.y < heit)
+							if(touch.position.y < halfHeight)
 							{
                                 // GetSteeringInput is the pedal value here: 1 drives and -1
                                 // brakes. Releasing either one sets it to 0.
-                                m_Car.GetSteeringInput = 1f;
+                                gui.GetSteeringInput = 1f;
           
                                 guiTexture.texture = MainMenuTextureDown;
                             }
@@ -119,11 +119,11 @@ public class AcceleratorH : MonoBehaviour
 				
 					if(touch.phase == TouchPhase.Stationary)
 					{
-						if(touch.position.x > widt)
+						if(touch.position.x > halfWidth)
 						{
-							if(touch.position.y < heit)
+							if(touch.position.y < halfHeight)
 							{
-                                m_Car.GetSteeringInput = 1f;
+                                gui.GetSteeringInput = 1f;
                                 guiTexture.texture = MainMenuTextureDown;
                            
                             }
@@ -132,11 +132,11 @@ public class AcceleratorH : MonoBehaviour
 
 					if(touch.phase == TouchPhase.Ended)
 					{
-						if(touch.position.x > widt)
+						if(touch.position.x > halfWidth)
 						{
-							if(touch.position.y < heit)
+							if(touch.position.y < halfHeight)
 							{
-                                m_Car.GetSteeringInput = 0f;
+                                gui.GetSteeringInput = 0f;
 
                                 guiTexture.texture = MainMenuTexture;
                             }
@@ -148,11 +148,11 @@ public class AcceleratorH : MonoBehaviour
 					{
 						// This half shares the same pedal value, so a touch on each side in the
 						// same frame leaves whichever was read last.
-						if(touch.position.x < widt)
+						if(touch.position.x < halfWidth)
 						{
-							if(touch.position.y < heit)
+							if(touch.position.y < halfHeight)
 							{
-                                m_Car.GetSteeringInput = -1f;
+                                gui.GetSteeringInput = -1f;
                                 Brakes.Down();
                             }
 						}
@@ -160,11 +160,11 @@ public class AcceleratorH : MonoBehaviour
 				
 					if(touch.phase == TouchPhase.Stationary)
 					{
-						if(touch.position.x < widt)
+						if(touch.position.x < halfWidth)
 						{
-							if(touch.position.y < heit)
+							if(touch.position.y < halfHeight)
 							{
-                                m_Car.GetSteeringInput = -1f;
+                                gui.GetSteeringInput = -1f;
                                 Brakes.Down();
                             }
 						}
@@ -172,11 +172,11 @@ public class AcceleratorH : MonoBehaviour
 				
 					if(touch.phase == TouchPhase.Ended)
 					{
-						if(touch.position.x < widt)
+						if(touch.position.x < halfWidth)
 						{
-							if(touch.position.y < heit)
+							if(touch.position.y < halfHeight)
 							{
-                                m_Car.GetSteeringInput = 0f;
+                                gui.GetSteeringInput = 0f;
                                 Brakes.Up();
                             }
 						}
@@ -185,40 +185,40 @@ public class AcceleratorH : MonoBehaviour
 		}
 		else
 		{
-			// Five-zone layout, lower half only, left to right: left turn (below widt1), right
-			// turn (widt1 to widt2), a gap, brake (widt3 to widt4) and throttle (above widt4).
+			// Five-zone layout, lower half only, left to right: left turn, right turn, a gap, brake
+			// and throttle.
 			for(int i=0;i<Input.touchCount;i++)
 			{
 				Touch touch = Input.GetTouch(i);
 				
 					if(touch.phase == TouchPhase.Began)
 					{
-						if(touch.position.y < heit)
+						if(touch.position.y < halfHeight)
 						{
-							if(touch.position.x > widt4)
+							if(touch.position.x > throttleStart)
 							{
-                                m_Car.GetSteeringInput = 1f;
+                                gui.GetSteeringInput = 1f;
                                 guiTexture.texture = MainMenuTextureDown;
 							}
 
                             // direction is kept between frames, so turning continues while the
                             // button is held and only stops on Ended.
-                            if (touch.position.x < widt1)
+                            if (touch.position.x < rightTurnStart)
                             {
                                 direction = -1;
                                 LeftTurnA.Down();
                             }
-                            if (touch.position.x > widt3)
+                            if (touch.position.x > brakeStart)
                             {
-                                if (touch.position.x < widt4)
+                                if (touch.position.x < throttleStart)
                                 {
-                                    m_Car.GetSteeringInput = -1f;
+                                    gui.GetSteeringInput = -1f;
                                     Brakes.Down();
                                 }
                             }
-                            if (touch.position.x > widt1)
+                            if (touch.position.x > rightTurnStart)
                             {
-                                if (touch.position.x < widt2)
+                                if (touch.position.x < rightTurnEnd)
                                 {
                                     direction = 1;
                                     RightTurnA.Down();
@@ -229,30 +229,30 @@ public class AcceleratorH : MonoBehaviour
 				
 					if(touch.phase == TouchPhase.Stationary)
 					{
-						if(touch.position.y < heit)
+						if(touch.position.y < halfHeight)
 						{
-							if(touch.position.x > widt4)
+							if(touch.position.x > throttleStart)
 							{
-                                m_Car.GetSteeringInput = 1f;
+                                gui.GetSteeringInput = 1f;
                                 guiTexture.texture = MainMenuTextureDown;
                             }
 
-                            if (touch.position.x < widt1)
+                            if (touch.position.x < rightTurnStart)
                             {
                                 direction = -1;
                                 LeftTurnA.Down();
                             }
-                            if (touch.position.x > widt3)
+                            if (touch.position.x > brakeStart)
                             {
-                                if (touch.position.x < widt4)
+                                if (touch.position.x < throttleStart)
                                 {
-                                    m_Car.GetSteeringInput = -1f;
+                                    gui.GetSteeringInput = -1f;
                                     Brakes.Down();
                                 }
                             }
-                            if (touch.position.x > widt1)
+                            if (touch.position.x > rightTurnStart)
                             {
-                                if (touch.position.x < widt2)
+                                if (touch.position.x < rightTurnEnd)
                                 {
                                     direction = 1;
                                     RightTurnA.Down();
@@ -263,11 +263,11 @@ public class AcceleratorH : MonoBehaviour
 					
 					if(touch.phase == TouchPhase.Ended)
 					{
-						if(touch.position.y < heit)
+						if(touch.position.y < halfHeight)
 						{
-							if(touch.position.x > widt4)
+							if(touch.position.x > throttleStart)
 							{
-                                m_Car.GetSteeringInput = 0f;
+                                gui.GetSteeringInput = 0f;
          
          						// A touch that ends inside the throttle zone restores the
          						// throttle image, as does the release above.
@@ -275,22 +275,22 @@ public class AcceleratorH : MonoBehaviour
 							}
 
 
-                            if (touch.position.x < widt1)
+                            if (touch.position.x < rightTurnStart)
                             {
                                 direction = 0;
                                 LeftTurnA.Up();
                             }
-                            if (touch.position.x > widt3)
+                            if (touch.position.x > brakeStart)
                             {
-                                if (touch.position.x < widt4)
+                                if (touch.position.x < throttleStart)
                                 {
-                                    m_Car.GetSteeringInput = 0f;
+                                    gui.GetSteeringInput = 0f;
                                     Brakes.Up();
                                 }
                             }
-                            if (touch.position.x > widt1)
+                            if (touch.position.x > rightTurnStart)
                             {
-                                if (touch.position.x < widt2)
+                                if (touch.position.x < rightTurnEnd)
                                 {
                                     direction = 0;
                                     RightTurnA.Up();
@@ -318,17 +318,17 @@ public class AcceleratorH : MonoBehaviour
 		{
 			// With the default 0.48, the rate is 0.96 per second, so it takes about 1.04 s to go
 			// from centre to full lock.
-			tem = Mathf.Clamp(tem - Time.deltaTime*(hSliderValue*2),-1,1);
-			// tem stays within ±1, so holding a turn longer builds up nothing that turning the
+			turn = Mathf.Clamp(turn - Time.deltaTime*(hSliderValue*2),-1,1);
+			// turn stays within ±1, so holding a turn longer builds up nothing that turning the
 			// other way would have to undo first.
-			m_Car.GetTurnInput = Mathf.Clamp(tem,-1,1);
+			gui.GetTurnInput = Mathf.Clamp(turn,-1,1);
 		}
 
 		//Turn Right
 		if(direction == 1)
 		{
-			tem = Mathf.Clamp(tem + Time.deltaTime*(hSliderValue*2),-1,1);
-			m_Car.GetTurnInput = Mathf.Clamp(tem,-1,1);
+			turn = Mathf.Clamp(turn + Time.deltaTime*(hSliderValue*2),-1,1);
+			gui.GetTurnInput = Mathf.Clamp(turn,-1,1);
 		}
 
 		//Last Check
@@ -336,22 +336,22 @@ public class AcceleratorH : MonoBehaviour
 		{
 			// On release it returns 6 times faster than it builds: 5.76 per second at 0.48. Within
 			// ±0.2 it snaps to zero.
-			if(tem > 0.2)
+			if(turn > 0.2)
 			{
-				tem -= Time.deltaTime*(hSliderValue*12);
+				turn -= Time.deltaTime*(hSliderValue*12);
 				// Clamping to the same sign stops the return step from crossing over to the other
 				// side.
-				m_Car.GetTurnInput = Mathf.Clamp(tem,0,1);
+				gui.GetTurnInput = Mathf.Clamp(turn,0,1);
 			}
-			else if(tem < -0.2)
+			else if(turn < -0.2)
 			{
-				tem += Time.deltaTime*(hSliderValue*12);
-				m_Car.GetTurnInput = Mathf.Clamp(tem,-1,0);
+				turn += Time.deltaTime*(hSliderValue*12);
+				gui.GetTurnInput = Mathf.Clamp(turn,-1,0);
 			}
 			else
 			{
-				tem=0;
-				m_Car.GetTurnInput = 0;
+				turn=0;
+				gui.GetTurnInput = 0;
 			}
 		}
 	}
@@ -361,23 +361,23 @@ public class AcceleratorH : MonoBehaviour
 	/// </summary>
 	void TexturePosition()
 	{
-		if(GOD)
+		if(tiltControl)
 		{
             guiTexture.pixelInset = new Rect(Screen.width - Screen.width / 100f * 9.766f - Screen.width / 100f * 0.7815f, Screen.height / 100f * 1.0417f, Screen.width / 100f * 9.766f, Screen.height / 100f * 20.834f);
-			widt = Screen.width / 2f;
-			heit = Screen.height / 2f;
+			halfWidth = Screen.width / 2f;
+			halfHeight = Screen.height / 2f;
 
 		}
 		else
 		{
             guiTexture.pixelInset = new Rect(Screen.width - Screen.width / 100f * 9.766f - Screen.width / 100f * 0.7815f, Screen.height / 100f * 1.0417f, Screen.width / 100f * 9.766f, Screen.height / 100f * 20.834f);
-            heit = Screen.height / 2f;
+            halfHeight = Screen.height / 2f;
 
             // At 1024 px wide these bounds are 140, 300, 750 and about 905 px.
-            widt1 = Screen.width / 100f * 13.671875f;
-            widt2 = Screen.width / 100f * 29.296875f;
-            widt3 = Screen.width / 100f * 73.24219f;
-            widt4 = Screen.width / 100f * 88.37891f;
+            rightTurnStart = Screen.width / 100f * 13.671875f;
+            rightTurnEnd = Screen.width / 100f * 29.296875f;
+            brakeStart = Screen.width / 100f * 73.24219f;
+            throttleStart = Screen.width / 100f * 88.37891f;
 		}
 	}
 }
