@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraH : MonoBehaviour {
 	private GameObject Main;
-	private HowToPlayGui m_Car; 
+	private HowToPlayGui gui; 
 	public Texture2D MainMenuTexture;
 	public Texture2D MainMenuTextureDown;
 	public AudioClip D;
@@ -17,7 +17,7 @@ public class CameraH : MonoBehaviour {
 	void  Start () {
 
 		Main = GameObject.Find("Main");
-		m_Car = Main.GetComponent<HowToPlayGui>(); 
+		gui = Main.GetComponent<HowToPlayGui>(); 
 		TexturePosition();
 
 		DVolume=PlayerPrefs.GetFloat("AudioV");
@@ -40,7 +40,7 @@ public class CameraH : MonoBehaviour {
 				// ignored.
 				if (guiTexture.HitTest(touch.position))
 				{
-					m_Car.MainCamera.Next();
+					gui.MainCamera.Next();
 					DAudio.Play();
 					ChangeTexture();
 				}

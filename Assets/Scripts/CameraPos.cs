@@ -7,7 +7,7 @@ using UnityEngine;
 public class CameraPos : MonoBehaviour 
 {
 	GameObject Main;
-	EldazaGUI m_Car;
+	EldazaGUI gui;
 	
 	public Texture2D MainMenuTexture;
 	public Texture2D MainMenuTextureDown;
@@ -25,7 +25,7 @@ public class CameraPos : MonoBehaviour
 	void Start ()
 	{
 		Main = GameObject.Find("Main");
-		m_Car = Main.GetComponent<EldazaGUI> ();
+		gui = Main.GetComponent<EldazaGUI> ();
 		
 		TexturePosition();
 
@@ -49,7 +49,7 @@ public class CameraPos : MonoBehaviour
 			// once.
 			if(touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 			{
-				m_Car.MainCamera.Next();
+				gui.MainCamera.Next();
 				DAudio.Play();
 				ChangeTexture();
 			}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameCompleteFlag : MonoBehaviour
 {
     GameObject Main;
-    EldazaGUI m_Car;
+    EldazaGUI gui;
     
 	GameObject MainB;
     Timer Timer;
@@ -17,7 +17,7 @@ public class GameCompleteFlag : MonoBehaviour
     {
 	
 		Main = GameObject.Find("Main");
-        m_Car = Main.GetComponent<EldazaGUI>();
+        gui = Main.GetComponent<EldazaGUI>();
 		
 		MainB = GameObject.Find("Timer");
         Timer = MainB.GetComponent<Timer>();
@@ -38,7 +38,7 @@ public class GameCompleteFlag : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        m_Car.GameComplete = 2;
+        gui.GameComplete = 2;
         Timer.working = false;
 		DAudio.Play();
     }

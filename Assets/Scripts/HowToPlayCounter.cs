@@ -4,21 +4,21 @@ public class HowToPlayCounter : MonoBehaviour {
 
 	public int mycount;
 	private GameObject Main;
-	private HowToPlayGameComplete m_Car; 
+	private HowToPlayGameComplete gameComplete; 
 	
 	
 	void  Start () {
 		Main = GameObject.Find("GameComplete");
-		m_Car = Main.GetComponent<HowToPlayGameComplete>(); 
+		gameComplete = Main.GetComponent<HowToPlayGameComplete>(); 
 		
 		
 	}
 	void OnTriggerEnter (Collider other){
 		// A checkpoint counts only when reached in order; one with mycount above counter is
 		// ignored and stays.
-		if(m_Car.counter>=mycount)
+		if(gameComplete.counter>=mycount)
 		{
-			m_Car.counter++;
+			gameComplete.counter++;
 			Destroy(gameObject);
 		}
 	}

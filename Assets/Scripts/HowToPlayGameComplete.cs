@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HowToPlayGameComplete : MonoBehaviour {
 	private GameObject Main;
-	private HowToPlayGui m_Car; 
+	private HowToPlayGui gui; 
 	public int counter;
 	public AudioClip D;
 	private float DVolume;
@@ -11,7 +11,7 @@ public class HowToPlayGameComplete : MonoBehaviour {
 	void  Start () {
 		counter=0;
 		Main = GameObject.Find("Main");
-		m_Car = Main.GetComponent<HowToPlayGui>(); 
+		gui = Main.GetComponent<HowToPlayGui>(); 
 		DVolume=PlayerPrefs.GetFloat("MusicV");
 		DAudio = gameObject.AddComponent<AudioSource>();
 		DAudio.loop = false;
@@ -26,12 +26,12 @@ public class HowToPlayGameComplete : MonoBehaviour {
 		// state becomes 4.
 		if(counter>=6)
 		{
-			m_Car.GameComplete=2;
+			gui.GameComplete=2;
 			DAudio.Play();
 		}
 		else
 		{
-			m_Car.GameComplete=4;
+			gui.GameComplete=4;
 			DAudio.Play();
 		}
 	}

@@ -7,14 +7,14 @@ using UnityEngine;
 public class HowToPlayTimer : MonoBehaviour
 {
 	GameObject Main;
-	HowToPlayGui m_Car;
+	HowToPlayGui gui;
 	public bool working;
 	float RaceTime;
 
 	void Start ()
 	{
 		Main = GameObject.Find("Main");
-		m_Car = Main.GetComponent<HowToPlayGui> ();
+		gui = Main.GetComponent<HowToPlayGui> ();
 
 		// The hints' Close or Skip sets working.
 		working = false;
@@ -26,8 +26,8 @@ public class HowToPlayTimer : MonoBehaviour
 		if(working)
 		{
 			RaceTime += Time.deltaTime;
-			m_Car.YourTime = RaceTime;
-			m_Car.YourTimeString = "Time :  " + RaceTime.ToString();
+			gui.YourTime = RaceTime;
+			gui.YourTimeString = "Time :  " + RaceTime.ToString();
 		}
 	}
 }

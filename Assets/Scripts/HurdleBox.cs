@@ -14,7 +14,7 @@ public class HurdleBox : MonoBehaviour
     private GameObject Main;
     private Starting Starting;
     private GameObject MainA;
-    private EldazaGUI m_Car;
+    private EldazaGUI gui;
 
     public int Direction = 1;
     public float Speed = 1.0f;
@@ -26,7 +26,7 @@ public class HurdleBox : MonoBehaviour
         Main = GameObject.Find("StartTimer");
         Starting = Main.GetComponent<Starting>();
         MainA = GameObject.Find("Main");
-        m_Car = MainA.GetComponent<EldazaGUI>();
+        gui = MainA.GetComponent<EldazaGUI>();
         
         MyPos = transform.gameObject.transform;
         GetDistance();
@@ -90,8 +90,8 @@ public class HurdleBox : MonoBehaviour
 				// Without a ResetPosition a life is still lost but the car stays where it is.
 				if (ResetPosition)
 				{
-					m_Car.CarPosition = ResetPosition;
-					m_Car.PositionMe ();
+					gui.CarPosition = ResetPosition;
+					gui.PositionMe ();
 				}
 			}
 	    }  

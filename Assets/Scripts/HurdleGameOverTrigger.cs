@@ -6,14 +6,14 @@ public class HurdleGameOverTrigger : MonoBehaviour
     private GameObject Main;
     private Starting Starting;
     private GameObject MainA;
-    private EldazaGUI m_Car;
+    private EldazaGUI gui;
     
     void Start()
     {
         Main = GameObject.Find("StartTimer");
         Starting = Main.GetComponent<Starting>();
         MainA = GameObject.Find("Main");
-        m_Car = MainA.GetComponent<EldazaGUI>();
+        gui = MainA.GetComponent<EldazaGUI>();
     }
     
     /// <summary>
@@ -24,8 +24,8 @@ public class HurdleGameOverTrigger : MonoBehaviour
     {
         Starting.LifeLost ();
 		
-        m_Car.CarPosition = ResetPosition;
-        m_Car.PositionMe ();
+        gui.CarPosition = ResetPosition;
+        gui.PositionMe ();
     }
     
 

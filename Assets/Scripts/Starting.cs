@@ -8,7 +8,7 @@ using System.Collections;
 public class Starting : MonoBehaviour
 {
 	GameObject Main;
-	EldazaGUI m_Car;
+	EldazaGUI gui;
 	GameObject MainA;
 	Accelerator Accelerator;
 	GameObject MainB;
@@ -18,7 +18,7 @@ public class Starting : MonoBehaviour
 	IEnumerator Start ()
 	{
 		Main = GameObject.Find("Main");
-		m_Car = Main.GetComponent<EldazaGUI> ();
+		gui = Main.GetComponent<EldazaGUI> ();
 		MainA = GameObject.Find("Accelerator");
 		Accelerator = MainA.GetComponent<Accelerator> ();
 		MainB = GameObject.Find("Timer");
@@ -46,6 +46,6 @@ public class Starting : MonoBehaviour
 	/// </summary>
 	public void CarDead ()
 	{
-		m_Car.GameComplete = 1;
+		gui.GameComplete = 1;
 	}
 }

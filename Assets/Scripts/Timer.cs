@@ -7,7 +7,7 @@ using UnityEngine;
 public class Timer : MonoBehaviour
 {
 	GameObject Main;
-	EldazaGUI m_Car;
+	EldazaGUI gui;
 	public bool working;
 	public float TimeLimit = 300;
 	float RaceTime;
@@ -16,7 +16,7 @@ public class Timer : MonoBehaviour
 	void Start ()
 	{
 		Main = GameObject.Find("Main");
-		m_Car = Main.GetComponent<EldazaGUI> ();
+		gui = Main.GetComponent<EldazaGUI> ();
 
 		// The clock waits for Starting to set working at the end of the countdown.
 		working = false;
@@ -28,12 +28,12 @@ public class Timer : MonoBehaviour
 		if(working)
 		{
 			RaceTime += Time.deltaTime;
-			m_Car.YourTime = RaceTime;
-			m_Car.YourTimeString = "Time :  " + RaceTime.ToString();
+			gui.YourTime = RaceTime;
+			gui.YourTimeString = "Time :  " + RaceTime.ToString();
 
 			if(RaceTime > TimeLimit)
 			{
-				m_Car.GameComplete = 14;
+				gui.GameComplete = 14;
 			}
 		}
 	}
