@@ -6,12 +6,12 @@ using System.Collections;
 /// </summary>
 public class AllAdsEldaza : MonoBehaviour 
 {
-    bool Gone;
+    bool adPending;
     int AdnetworkV;
     int AdColonyCounter;
 	void Start () 
 	{
-        Gone = false;
+        adPending = false;
         Chartboost.init("CHARTBOOST_APP_ID", "CHARTBOOST_APP_SIGNATURE", "CHARTBOOST_APP_ID", "CHARTBOOST_APP_SIGNATURE", true);
         AdnetworkV = PlayerPrefs.GetInt("AdNetwork");
 
@@ -22,7 +22,7 @@ public class AllAdsEldaza : MonoBehaviour
             {
                 Chartboost.cacheInterstitial("default");
                 // The ad is shown later from OnGUI, once it has finished caching.
-                Gone = true;
+                adPending = true;
             }
 
             if (AdnetworkV == 2)
@@ -66,12 +66,12 @@ public class AllAdsEldaza : MonoBehaviour
     /// </summary>
     void OnGUI()
     {
-        if (Gone)
+        if (adPending)
         {
             if (Chartboost.hasCachedInterstitial("default"))
             {
                 Chartboost.showInterstitial("default");
-                Gone = false;
+                adPending = false;
             }
         }
         
@@ -80,7 +80,7 @@ public class AllAdsEldaza : MonoBehaviour
     void ChartboostBest()
     {
         Chartboost.cacheInterstitial("default");
-        Gone = true;
+        adPending = true;
     }
 
     /// <summary>

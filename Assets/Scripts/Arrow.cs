@@ -13,14 +13,14 @@ public class Arrow : MonoBehaviour
     public GameObject[] list;
 
     private int count;
-    private int lengthA;
-    private Vector3 temp;
+    private int lastIndex;
+    private Vector3 target;
 
 	void Start ()
 	{
         // The last entry is never checked for null, so the arrow moves on to it once all the
         // earlier targets are gone.
-        lengthA = list.Length-1;
+        lastIndex = list.Length-1;
         count = 0;
 
         // The base height is 2 units above the arrow's starting local height.
@@ -30,11 +30,11 @@ public class Arrow : MonoBehaviour
 	void Update ()
 	{
         CheckArrow();
-        temp = list[count].transform.position;
+        target = list[count].transform.position;
 
         // PingPong moves between 0 and Distance. At Speed 1 and Distance 10, one full cycle takes
         // 20 s.
-        transform.position = new Vector3(temp.x, Mathf.PingPong(Time.time * Speed, Distance)+Travel, temp.z);
+        transform.position = new Vector3(target.x, Mathf.PingPong(Time.time * Speed, Distance)+Travel, target.z);
 	}
 
     /// <summary>
@@ -44,7 +44,7 @@ public class Arrow : MonoBehaviour
     void CheckArrow()
     {
         count = 0;
-        for (int i = 0; i < lengthA; i++)
+        for (int i = 0; i < lastIndex; i++)
         {
             if (list[i] == null && count == i)
             {

@@ -61,7 +61,7 @@ using UnityEngine;
 	
 	private Rect windowRect;
 
-	private bool whatF = false;
+	private bool controlsChosen = false;
 	
 	public float warLabelFontSize =40f;
 	
@@ -77,12 +77,12 @@ using UnityEngine;
 	public virtual  void  Start (){
 	
 	Time.timeScale =  1f;
-	// A stored ControllingD of 88 sets whatF, which makes Play skip the SelectControls scene and
-	// load Loading directly.
+	// A stored ControllingD of 88 sets controlsChosen, which makes Play skip the SelectControls
+	// scene and load Loading directly.
 	if (PlayerPrefs.GetInt("ControllingD")== 88)
-	whatF = true;
+	controlsChosen = true;
 	else
-	whatF = false;
+	controlsChosen = false;
 	
 	if(Screen.width < 960)
 	optionsSkin = NormalSkin;
@@ -679,7 +679,7 @@ using UnityEngine;
 		    	}
 		    	
 		    	PlayerPrefs.Save();
-		    	if(!whatF)
+		    	if(!controlsChosen)
             	    Application.LoadLevel("SelectControls");
             	    else
             	    Application.LoadLevel("Loading");

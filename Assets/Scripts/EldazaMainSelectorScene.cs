@@ -22,7 +22,7 @@ public class EldazaMainSelectorScene : MonoBehaviour
 
 		
 	
-		private  float AntiAliasing;
+		private  float qualityLevel;
 		private  string graphicsV;
  
 	public  AudioClip D;
@@ -31,7 +31,7 @@ public class EldazaMainSelectorScene : MonoBehaviour
  
  	private  GameObject MainA;
 
-	private MenuMusicDestroyer m_Car ;
+	private MenuMusicDestroyer menuMusic ;
 
 	private string temp;
  
@@ -141,16 +141,16 @@ public class EldazaMainSelectorScene : MonoBehaviour
 
 
 			// Assumes an object tagged MenuMusic exists and carries MenuMusicDestroyer. Otherwise
-			// m_Car stays null and every Back or submenu button that calls ChangeVolume fails.
+			// menuMusic stays null and every Back or submenu button that calls ChangeVolume fails.
 			MainA = GameObject.FindGameObjectWithTag("MenuMusic");  
  
-				m_Car =  MainA.GetComponent(typeof(MenuMusicDestroyer)) as MenuMusicDestroyer;
+				menuMusic =  MainA.GetComponent(typeof(MenuMusicDestroyer)) as MenuMusicDestroyer;
 
 
 			
 			// Seeds the graphics slider from the active quality level, so the slider opens at the
 			// current setting.
-			AntiAliasing =	QualitySettings.GetQualityLevel();
+			qualityLevel =	QualitySettings.GetQualityLevel();
 		
 
 			congrats();
@@ -194,7 +194,7 @@ public class EldazaMainSelectorScene : MonoBehaviour
 				PlayerPrefs.SetFloat("AudioV",AudioV);
 				// The quality value is truncated to an int when stored, for example 3.87 becomes
 				// 3.
-				PlayerPrefs.SetInt("AntiAliasing",(int)AntiAliasing);
+				PlayerPrefs.SetInt("AntiAliasing",(int)qualityLevel);
 				PlayerPrefs.Save();
 
 
@@ -287,7 +287,7 @@ if (Page==2)
 			{DAudio.Play();
 			
 				SaveAll();
-				m_Car.ChangeVolume();
+				menuMusic.ChangeVolume();
 				Page = 4;
 		}
 
@@ -296,7 +296,7 @@ if (Page==2)
 			{DAudio.Play();
 
 				SaveAll();
-				m_Car.ChangeVolume();
+				menuMusic.ChangeVolume();
 				Page = 5;
 		}
 
@@ -304,7 +304,7 @@ if (Page==2)
 			{DAudio.Play();
 			
 				SaveAll();
-				m_Car.ChangeVolume();
+				menuMusic.ChangeVolume();
 				Page = 3;
 		}
 
@@ -319,7 +319,7 @@ if (Page==2)
 			{DAudio.Play();
 			
 				SaveAll();
-				m_Car.ChangeVolume();
+				menuMusic.ChangeVolume();
 				Page = 1;
 			}
 			
@@ -384,7 +384,7 @@ if (Page==3)
 			{DAudio.Play();
 			
 				SaveAll();
-					m_Car.ChangeVolume();
+					menuMusic.ChangeVolume();
 				Page = 2;
 			}
 
@@ -440,7 +440,7 @@ if (Page==4)
 			DAudio.Play();
 				
 				SaveAll();
-				m_Car.ChangeVolume();
+				menuMusic.ChangeVolume();
 				Page = 2;
 			}
 
@@ -466,32 +466,32 @@ if (Page==5)
 
 		GUI.Label(new Rect(Screen.width*-0.1f,Screen.height*(-0.01f),Screen.width*1.2f,Screen.height*0.15f),"Graphics  Quality");
 				
-				AntiAliasing =Convert( GUI.HorizontalSlider (
+				qualityLevel =Convert( GUI.HorizontalSlider (
 				new Rect (Screen.width*0.05f, Screen.height*0.3f, Screen.width*0.9f, Screen.height*0.22f), 
-				AntiAliasing, 2f,5.99f,musicSliderStyle,onOffSliderThumbStyle));
-				int resD = Mathf.FloorToInt(AntiAliasing);
-				if(resD==0)
+				qualityLevel, 2f,5.99f,musicSliderStyle,onOffSliderThumbStyle));
+				int quality = Mathf.FloorToInt(qualityLevel);
+				if(quality==0)
 				{
 				graphicsV= "Fastest" ;}
-				else if (resD==1)
+				else if (quality==1)
 				{
 				graphicsV= "Fast";
 				}
 	
 
-				else if (resD==2)
+				else if (quality==2)
 				{
 				graphicsV= "Fast";
 				}
-				else if (resD==3)
+				else if (quality==3)
 				{
 				graphicsV= "Good";
 				}
-				else if  (resD==4)
+				else if  (quality==4)
 				{
 				graphicsV= "Beautiful";
 				}
-				else if  (resD==5)
+				else if  (quality==5)
 				{
 				graphicsV= "Fantastic";
 				}
@@ -500,14 +500,14 @@ if (Page==5)
    				GUI.Label(new Rect(Screen.width*0.3f,Screen.height*0.55f,Screen.width*0.4f,Screen.height*0.15f),graphicsV);
 				// Applies the quality level every frame this page is shown, with expensive changes
 				// allowed, not only when the value changes.
-				QualitySettings.SetQualityLevel((int)AntiAliasing,true);
+				QualitySettings.SetQualityLevel((int)qualityLevel,true);
 
 
 		if (GUI.Button(new Rect(Screen.width*0.31f,Screen.height*0.88f,Screen.width*0.4f,Screen.height*0.12f),"Back")) 
 			{DAudio.Play();
 			
 				SaveAll();
-				m_Car.ChangeVolume();
+				menuMusic.ChangeVolume();
 				Page = 2;
 			}
 
@@ -772,9 +772,9 @@ if (Page==8)
 
 			// Sums the saved times of levels 0 through 50. Missing keys read as 0, so levels never
 			// played add nothing.
-			for(var  i2=0; i2 < 51; i2++)
+			for(var  i=0; i < 51; i++)
 			{
-				totalTime+= PlayerPrefs.GetFloat("Level"+i2+"YT");
+				totalTime+= PlayerPrefs.GetFloat("Level"+i+"YT");
 			}
 				
 				

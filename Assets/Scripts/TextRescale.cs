@@ -4,14 +4,14 @@ using System.Collections;
 public class TextRescale : MonoBehaviour
 {
     public Font fontRetina;
-	private int disco;
+	private int dots;
 	
     void Start()
     {
     	// Frees assets left over from the previous scene while the loading label shows.
     	Resources.UnloadUnusedAssets();
     	// Starts at 2 to match the initial "Loading.." text.
-    	disco = 2;
+    	dots = 2;
     	guiText.text = "Loading..";
     	
         TexturePosition();
@@ -28,15 +28,15 @@ public class TextRescale : MonoBehaviour
 
   	void Change ()
 	{		
-		disco++;
+		dots++;
 		
 		// Cycles 1 to 4 dots; the default case is never reached.
-		if (disco > 4)
+		if (dots > 4)
 		{
-			disco = 1;
+			dots = 1;
 		}
 		
-		switch (disco)
+		switch (dots)
 		{
 		case 1:
 	    	guiText.text = "Loading.";
